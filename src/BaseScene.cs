@@ -1,5 +1,4 @@
 using UnityEngine;
-using TechModule;
 
 /// <summary>
 /// Base for every screen; m_canvas is the root that SetViewActive toggles and must be assigned.

@@ -283,7 +283,7 @@ public class CreateLevel : MonoBehaviour
         GameScene.oneStageAnyliticsAttempNumber++;
         GameScene.oneStageAttempNumber++;
 
-        GameScene.instance.TopTryText.GetComponent<Text>().text = $"Try : {GameScene.oneStageAttempNumber}";
+        GameScene.instance.TopTryText.GetComponent<Text>().text = $"Try : {GameScene.oneStageAnyliticsAttempNumber}";
         StartCoroutine(instance.WhiteAni());
     }
 
@@ -1140,7 +1140,7 @@ public class CreateLevel : MonoBehaviour
         // toward FBPostAddUpLoseNum.
         GameScene.addUpAttempNumber++;
 
-        GameScene.instance.TopTryText.GetComponent<Text>().text = $"Try : {GameScene.oneStageAttempNumber}";
+        GameScene.instance.TopTryText.GetComponent<Text>().text = $"Try : {GameScene.oneStageAnyliticsAttempNumber}";
         StartCoroutine(WhiteAni());
     }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using LitJson;
-using TechMgr.Building;
 
 public class FloorData : MonoBehaviour
 {

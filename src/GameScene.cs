@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using TechModule;
 using System.Collections.Generic;
 
 /// <summary>
@@ -252,6 +251,8 @@ public class GameScene : BaseScene {
         // Level mode only: turns on the level creation point and menu board a frame later.
         if(isInLevelMode)
             StartCoroutine(startLevel());
+        else
+            startEndless();
     }
 
     protected override void OnViewDisable() {
@@ -602,6 +603,22 @@ public class GameScene : BaseScene {
         LeanTween.scale(NewHighText, Vector3.one, 0.8f).setEase(LeanTweenType.easeOutElastic);
     }
 
+
+    /// <summary>
+    /// Endless mode, entered from the home screen: the cover and the map board go, and a fresh copy
+    /// of CreateEndlessPoint (kept inactive in the view) replaces the last run's, so every run starts
+    /// from CreateLevelInfinity's Start.
+    /// </summary>
+    void startEndless()
+    {
+        HomeSceneBlockImage.SetActive(false);
+        LevelMenuBoard.SetActive(false);
+        SceneStatus = StayInScene.Game;
+        if (CreateLevelInfinity.instance != null)
+            Destroy(CreateLevelInfinity.instance.gameObject);
+        CreateLevelInfinity.CurrentLevel = null;
+        Instantiate(CreateEndlessPoint, CreateEndlessPoint.transform.parent).SetActive(true);
+    }
 
     IEnumerator startLevel()
     {

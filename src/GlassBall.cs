@@ -503,7 +503,7 @@ public class GlassBall : MonoBehaviour
         GameScene.oneStageAttempNumber++;
         // The try counter shown is incremented before the text is built, so the first failure
         // shows "Try : 1" when the counter started at 0.
-        GameScene.instance.TopTryText.GetComponent<Text>().text = string.Format("Try : {0}", GameScene.oneStageAttempNumber);
+        GameScene.instance.TopTryText.GetComponent<Text>().text = string.Format("Try : {0}", GameScene.oneStageAnyliticsAttempNumber);
         glassBall.StartCoroutine(CreateLevel.instance.WhiteAni());
     }
 

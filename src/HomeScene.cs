@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using TechModule;
 
 public class HomeScene : BaseScene {
     public static HomeScene instance;
@@ -31,6 +30,22 @@ public class HomeScene : BaseScene {
         ColorObj[1].transform.localPosition = new Vector3(3055.0f, 0.0f, 0.0f);
         World.transform.position = new Vector3(20.0f, World.transform.position.y,World.transform.position.z);
         TitleText.transform.position = new Vector3(0.0f, 14.0f, TitleText.transform.position.z);
+    }
+
+    protected override void OnViewEnable(){
+        StartCoroutine(StartAni());
+    }
+
+    /// <summary>
+    /// Tap to start: an endless run. isInLevelMode is cleared before GameScene's view is enabled, so
+    /// its OnViewEnable starts the run instead of a level.
+    /// </summary>
+    public void TapToStart(){
+        Stop = true;
+        GameScene.isInLevelMode = false;
+        SetViewActive(false);
+        Singleton<GameMgr>.Instance.TheGameScene.SetActive(true);
+        Singleton<GameMgr>.Instance.TheGameScene.GetComponent<GameScene>().SetViewActive(true);
     }
 
     IEnumerator StartAni(){

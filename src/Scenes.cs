@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using TechModule;
 
 /// <summary>
 /// Scene manager: each screen is a prefab under Resources/Prefabs/Scenes named exactly after its

@@ -7,10 +7,12 @@ using UnityEngine;
 /// CupSpeed and CupSpeedInfinity overwrite the cup timings rather than relying on the initial
 /// values.
 /// </summary>
-public class Tuner : MonoBehaviour
+public partial class Tuner : MonoBehaviour
 {
 
-    public List<levelData> LevelList;
+    public List<levelData> LevelList = new List<levelData>();
+    public List<levelData> EndlessList = new List<levelData>();
+    public static Tuner instance;
     /// <summary>
     /// Width scaled to a 2272-pixel-tall reference screen. The int height divided by 2272f gives a
     /// float, which avoids integer division. Example: at 1080x1920, 1920/2272 ≈ 0.845 and

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using Headless;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests {
+
+    /// <summary>
+    /// Starts the game as the host does, on a data folder of its own, and plays host commands.
+    /// </summary>
+    public class Player {
+
+        public readonly string DataPath;
+
+        public Player(string dataPath = null) {
+            DataPath = dataPath ?? Directory.CreateTempSubdirectory("game-test").FullName;
+            Engine.Reset();
+            Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
+            Host.Program.Boot();
+        }
+
+        /// <summary>Runs host commands, one a line, and returns what `show` prints at the end.</summary>
+        public string Play(params string[] commands) {
+            foreach (string command in commands) Host.Program.Execute(command);
+            return Host.Program.Show();
+        }
+
+        public void Quit() {
+            Host.Program.Send("OnApplicationQuit");
+        }
+    }
+}
