@@ -116,7 +116,7 @@ namespace Host {
         }
 
         static void Panel(List<string> panels, string name, GameObject go) {
-            if (go != null && Active(go)) panels.Add(name);
+            if (go != null && Active(go) && go.transform.localScale.x != 0 && go.transform.localScale.y != 0) panels.Add(name);
         }
 
         static bool Active(GameObject go) {

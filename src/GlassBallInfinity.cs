@@ -427,7 +427,9 @@ public class GlassBallInfinity : MonoBehaviour
         }
         yield return new WaitForEndOfFrame();
         ((Behaviour) this.GetComponent<CircleCollider2D>()).enabled = true;
+        // A run ended in flight leaves changing set; the new run starts with both flags clear.
         GameScene.GameOver = false;
+        GameScene.changing = false;
         if (CreateLevelInfinity.ifLevelUpStall)
         {
             CreateLevelInfinity.ifLevelUpStall = false;

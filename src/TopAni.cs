@@ -13,8 +13,12 @@ public class TopAni : MonoBehaviour
     public void StartAni()
     {
         // 1 marks the cocktail as won but not yet revealed in the collection (2 once revealed).
+        // The very first cocktail is introduced by the bartender (pop-up 1), whose close goes on
+        // with createLevel.
+        bool firstCocktail = false;
         if (Tuner.instance.LevelList[TechMgr.Datastore.GameDb.GameLevel].isBoss && TechMgr.Datastore.GameDb.LiqueurOpen[CocktailType] == 0)
         {
+            firstCocktail = System.Array.TrueForAll(TechMgr.Datastore.GameDb.LiqueurOpen, open => open == 0);
             TechMgr.Datastore.GameDb.LiqueurOpen[CocktailType] = 1;
         }
         GameScene.straightWinNumber++;
@@ -23,7 +27,10 @@ public class TopAni : MonoBehaviour
         {
             LeanTween.scale(gameObject, Vector3.one, 0.6f).setEase(LeanTweenType.easeOutBounce).setOnComplete(() =>
             {
-                CreateLevel.instance.createLevel();
+                if (firstCocktail)
+                    NoBlurCanvus.instance.StartCoroutine(NoBlurCanvus.instance.openJohnOrFB(1));
+                else
+                    CreateLevel.instance.createLevel();
             });
         });
     }

@@ -27,6 +27,19 @@ namespace Game.Tests {
             return Host.Program.Show();
         }
 
+        /// <summary>A start on a data folder whose saved progress was first changed as given.</summary>
+        public static Player With(Action<GameDb> progress) {
+            Player first = new Player();
+            progress(TechMgr.Datastore.GameDb);
+            first.Quit();
+            return new Player(first.DataPath);
+        }
+
+        /// <summary>How many times the game printed this line.</summary>
+        public static int Printed(string line) {
+            return Engine.Records.FindAll(r => r == line).Count;
+        }
+
         public void Quit() {
             Host.Program.Send("OnApplicationQuit");
         }

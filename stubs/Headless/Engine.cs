@@ -42,6 +42,7 @@ namespace Headless {
                     Resume(c);
                 }
                 OnFrame?.Invoke();
+                DestroyPending();
                 foreach (var c in coroutines.ToArray())
                     if (!c.done && c.wait == Coroutine.Wait.EndOfFrame) Resume(c);
                 coroutines.RemoveAll(c => c.done);

@@ -91,13 +91,14 @@ namespace UnityEngine {
         public void Play() {
             if (!CanPlay() || clip == null) return;
             playing = true;
-            Engine.Record("sound: " + clip.name);
+            Record(clip);
         }
         public void Stop() { playing = false; }
         public void PlayOneShot(AudioClip clip) {
             if (!CanPlay() || clip == null) return;
-            Engine.Record("sound: " + clip.name);
+            Record(clip);
         }
+        void Record(AudioClip clip) { Engine.Record("sound: " + clip.name + (volume == 1f ? "" : " (volume " + volume + ")")); }
         bool CanPlay() { return enabled && go != null && go.activeInHierarchy; }
     }
 }

@@ -2,16 +2,14 @@
 using System.Collections;
 
 namespace UnityEngine {
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction {
+    public sealed class WaitForSeconds {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForEndOfFrame { }
 
-    public sealed class Coroutine : YieldInstruction {
+    public sealed class Coroutine {
         internal enum Wait { NextFrame, Seconds, EndOfFrame }
         internal MonoBehaviour owner;
         internal IEnumerator routine;
