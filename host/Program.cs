@@ -33,6 +33,8 @@ namespace Host {
 
         /// <summary>Creates the main scene: GameMgr, Tuner, Scenes, the camera and the sound manager.</summary>
         public static void Boot() {
+            string seed = Environment.GetEnvironmentVariable("GAME_SEED");
+            if (!string.IsNullOrEmpty(seed)) UnityEngine.Random.InitState(int.Parse(seed));
             UnityEngine.Object.Instantiate(Resources.Load("Main"));
             Engine.Step();
         }

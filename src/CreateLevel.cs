@@ -223,17 +223,15 @@ public class CreateLevel : MonoBehaviour
     }
 
     /// <summary>
-    /// For every i where UnlockedLevel is past BossPlace[i-1] and GameLevel is at or below
-    /// BossPlace[i], one popup variant is picked from 1..i. Random.Range(int,int) excludes its
-    /// upper bound, so for example i = 3 gives 0..2, which maps to variants 1..3. The cases stop at
-    /// 8, so any i above 9 can still only pick variants 1..9. If several i match, each one starts
-    /// its own popup coroutine.
+    /// For the one i whose map holds UnlockedLevel (past BossPlace[i-1], at or below BossPlace[i]),
+    /// one popup variant is picked from 1..i, the posts of the cocktails won. Random.Range(int,int)
+    /// excludes its upper bound, so for example i = 3 gives 0..2, which maps to variants 1..3.
     /// </summary>
     public void FBLikePostCheck()
     {
         for (var i = 1; i < Datastore.GameDb.BossPlace.Length; i++)
             if (Datastore.GameDb.UnlockedLevel > Datastore.GameDb.BossPlace[i - 1] &&
-                Datastore.GameDb.GameLevel <= Datastore.GameDb.BossPlace[i])
+                Datastore.GameDb.UnlockedLevel <= Datastore.GameDb.BossPlace[i])
                 switch (Random.Range(0, i))
                 {
                     case 0:

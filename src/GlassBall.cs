@@ -501,6 +501,7 @@ public class GlassBall : MonoBehaviour
         yield return (object) new WaitForEndOfFrame();
         GameScene.oneStageAnyliticsAttempNumber++;
         GameScene.oneStageAttempNumber++;
+        GameScene.addUpAttempNumber++;
         // The try counter shown is incremented before the text is built, so the first failure
         // shows "Try : 1" when the counter started at 0.
         GameScene.instance.TopTryText.GetComponent<Text>().text = string.Format("Try : {0}", GameScene.oneStageAnyliticsAttempNumber);

@@ -700,6 +700,7 @@ public class NoBlurCanvus : MonoBehaviour
                 {
                     GameScene.changing = false;
                     GameScene.inMap = false;
+                    GameScene.instance.SceneStatus = GameScene.StayInScene.JohnOrFB;
                 });
 
                 break;

@@ -51,7 +51,7 @@ public class OptionBoard : MonoBehaviour
     {
         if (!GameScene.changing)
         {
-            if (GameScene.inMap)
+            if (GameScene.GameOver)
             {
                 GameScene.instance.SceneStatus = GameScene.StayInScene.Map;
             }

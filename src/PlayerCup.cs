@@ -415,6 +415,7 @@ public class PlayerCup : MonoBehaviour
         GameScene.instance.saveRetryData(false);
         GameScene.oneStageAttempNumber += 1;
         GameScene.oneStageAnyliticsAttempNumber += 1;
+        GameScene.addUpAttempNumber += 1;
         GameScene.instance.TopTryText.transform.GetComponent<Text>().text = "Try : " + GameScene.oneStageAnyliticsAttempNumber;
         StartCoroutine(CreateLevel.instance.WhiteAni());
     }

@@ -97,7 +97,6 @@ namespace Game.Tests {
         [Fact]
         public void EnoughLossesShowAnInterstitial() {
             Player player = new Player();
-            GameScene.oneStageAttempNumber = 0; // as in a new process
             player.Play(ToMap.Concat(new[] { "click Level01", "wait 3" }).ToArray());
             string[] loss = new[] { "hit FirstCupButtom", "wait 1" }.Concat(Shoot).Concat(new[] { "hit Floor", "wait 3" }).ToArray();
             for (int i = 0; i < 3; i++) player.Play(loss);

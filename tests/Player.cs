@@ -17,6 +17,10 @@ namespace Game.Tests {
         public Player(string dataPath = null) {
             DataPath = dataPath ?? Directory.CreateTempSubdirectory("game-test").FullName;
             Engine.Reset();
+            // The game's statics as a new process has them.
+            GameScene.isInLevelMode = true;
+            GameScene.oneStageAttempNumber = 0;
+            UnityEngine.Random.InitState(1);
             Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
             Host.Program.Boot();
         }
