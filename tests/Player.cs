@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using Headless;
 using Xunit;
 
@@ -14,12 +17,17 @@ namespace Game.Tests {
 
         public readonly string DataPath;
 
+        /// <summary>The game's static fields as a new process has them, restored before each start.</summary>
+        static readonly List<(FieldInfo, object)> FirstStatics = typeof(GameScene).Assembly.GetTypes()
+            .Where(t => !t.ContainsGenericParameters)
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly)
+            .Select(f => (f, f.GetValue(null))).ToList();
+
         public Player(string dataPath = null) {
             DataPath = dataPath ?? Directory.CreateTempSubdirectory("game-test").FullName;
             Engine.Reset();
-            // The game's statics as a new process has them.
-            GameScene.isInLevelMode = true;
-            GameScene.oneStageAttempNumber = 0;
+            foreach (var (field, value) in FirstStatics) field.SetValue(null, value);
             UnityEngine.Random.InitState(1);
             Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
             Host.Program.Boot();
