@@ -21,8 +21,7 @@ public class TopAni : MonoBehaviour
             firstCocktail = System.Array.TrueForAll(TechMgr.Datastore.GameDb.LiqueurOpen, open => open == 0);
             TechMgr.Datastore.GameDb.LiqueurOpen[CocktailType] = 1;
         }
-        // A win after a failed try of this level starts a new streak.
-        GameScene.straightWinNumber = GameScene.oneStageAnyliticsAttempNumber == 0 ? GameScene.straightWinNumber + 1 : 1;
+        GameScene.straightWinNumber++;
 
         LeanTween.scale(gameObject, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).setEase(LeanTweenType.easeOutSine).setOnComplete(() =>
         {

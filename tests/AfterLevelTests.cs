@@ -11,13 +11,6 @@ namespace Game.Tests {
 
         static readonly string[] ToMap = { "wait 3", "click TapToStart", "wait 2" };
 
-        public AfterLevelTests() {
-            // A new program starts with these; earlier tests in this process may have moved them.
-            GameScene.isInLevelMode = true;
-            GameScene.straightWinNumber = 0;
-            GameScene.addUpAttempNumber = 0;
-        }
-
         /// <summary>From the map into a level, landing in its first cup.</summary>
         static string[] Enter(int level) {
             return new[] { $"click Level{level:00}", "wait 3", "hit FirstCupButtom", "wait 1" };
