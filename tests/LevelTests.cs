@@ -122,5 +122,25 @@ namespace Game.Tests {
             player.Play("click FastWin", "wait 3");
             Assert.Equal(4, Datastore.GameDb.GameLevel);
         }
+
+        [Fact]
+        public void FloorsAreBuiltAsTheLevelDataSays() {
+            foreach (int level in new[] { 2, 9, 19 }) {
+                Player.With(db => db.UnlockedLevel = level).Play(ToMap.Concat(new[] { $"click Level{level + 1:00}", "wait 3" }).ToArray());
+                var floors = Tuner.instance.LevelList[level].FloorList;
+                var cups = BuildFloors.instance.cupList;
+                Assert.Equal(4, cups.Count);
+                for (int i = 0; i < cups.Count; i++) {
+                    PlayerCup cup = cups[i].GetComponent<PlayerCup>();
+                    Assert.Equal(floors[i].FloorType, cups[i].GetComponentInParent<FloorData>().cupType);
+                    Assert.Equal(floors[i].darkStartplace, cup.levelDarkStartHere);
+                    Assert.Equal(floors[i].ifEdge, cup.fallable);
+                    if (floors[i].ifEdge) Assert.Equal(floors[i].fallType, cup.LeftRightFallable);
+                }
+                var windy = Enumerable.Range(0, cups.Count).Where(i => floors[i].ifWind).ToList();
+                Assert.Equal(windy.Count, BuildFloors.instance.windZoneList.Count);
+                Assert.All(BuildFloors.instance.windZoneList, zone => Assert.True(zone.GetComponent<WindZoneScript>().toLeft));
+            }
+        }
     }
 }
