@@ -85,8 +85,6 @@ namespace Headless {
             SendBoth(a, b, "OnCollisionEnter2D", other => new Collision2D(other));
         }
         public static void Trigger(GameObject a, GameObject b) { SendBoth(a, b, "OnTriggerEnter2D", ColliderOf); }
-        public static void TriggerExit(GameObject a, GameObject b) { SendBoth(a, b, "OnTriggerExit2D", ColliderOf); }
-        public static void TriggerStay(GameObject a, GameObject b) { SendBoth(a, b, "OnTriggerStay2D", ColliderOf); }
 
         public static void Click(GameObject go) {
             if (!UnityEngine.Object.Alive(go)) return;
