@@ -22,7 +22,7 @@ namespace TechMgr {
 
         public static void Save() {
             File.WriteAllText(FilePath, JsonMapper.ToJson(GameDb));
-            Headless.Engine.Record("save: " + FilePath);
+            Debug.Log("save: " + FilePath);
         }
     }
 }

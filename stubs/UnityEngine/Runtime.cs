@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Time, Random, Input, Screen, Application and Handheld (simulated by Headless.Engine).
+// Stand-in for UnityEngine's Time, Random, Input, Screen, Application, Handheld and Debug (simulated by Headless.Engine).
 using System;
 using System.IO;
 using Headless;
@@ -51,5 +51,9 @@ namespace UnityEngine {
 
     public static class Handheld {
         public static void Vibrate() { }
+    }
+
+    public static class Debug {
+        public static void Log(object message) { Engine.Record(message == null ? "Null" : message.ToString()); }
     }
 }
