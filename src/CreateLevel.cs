@@ -752,6 +752,7 @@ public class CreateLevel : MonoBehaviour
             .setEase(LeanTweenType.easeInOutSine);
 
         NoBlurCanvus.instance.ReviveGroup.SetActive(true);
+        GameScene.instance.SceneStatus = GameScene.StayInScene.Revive;
 
         NoBlurCanvus.instance.ReviveBeerPart[0].transform.GetComponent<Image>().fillAmount = 1.0f;
         LeanTween.scaleY(NoBlurCanvus.instance.ReviveText, 1f, 0.7f).setEase(LeanTweenType.easeOutElastic);
@@ -813,6 +814,7 @@ public class CreateLevel : MonoBehaviour
             .setEase(LeanTweenType.easeInOutSine);
 
         NoBlurCanvus.instance.ReviveGroup.SetActive(true);
+        GameScene.instance.SceneStatus = GameScene.StayInScene.Revive;
 
         NoBlurCanvus.instance.ReviveBeerPart[0].transform.GetComponent<Image>().fillAmount = 1.0f;
         LeanTween.scaleY(NoBlurCanvus.instance.ReviveText, 1f, 0.7f).setEase(LeanTweenType.easeOutElastic);
@@ -871,6 +873,7 @@ public class CreateLevel : MonoBehaviour
         // Holds input off for the whole resume sequence. The lock is cleared only after the ball
         // is back in the cup.
         GameScene.changing = true;
+        GameScene.instance.SceneStatus = GameScene.StayInScene.Game;
         yield return new WaitForEndOfFrame();
 
         // All revive tweens are cancelled, including the 9 s drain. Without this, the drain would
@@ -971,6 +974,7 @@ public class CreateLevel : MonoBehaviour
     public IEnumerator fallReviveAni()
     {
         GameScene.changing = true;
+        GameScene.instance.SceneStatus = GameScene.StayInScene.Game;
         yield return new WaitForEndOfFrame();
 
         LeanTween.cancel(NoBlurCanvus.instance.ReviveText);
@@ -1095,6 +1099,7 @@ public class CreateLevel : MonoBehaviour
         // Locks input so the Revive and No buttons, or the countdown finishing, cannot start a
         // second close while this one runs.
         GameScene.changing = true;
+        GameScene.instance.SceneStatus = GameScene.StayInScene.Game;
 
         // The countdown tween is cancelled here too, because this can be reached from a button
         // before the drain ends.

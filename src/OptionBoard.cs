@@ -51,7 +51,7 @@ public class OptionBoard : MonoBehaviour
     {
         if (!GameScene.changing)
         {
-            if (GameScene.GameOver)
+            if (GameScene.instance.LevelMenuBoard.activeSelf)
             {
                 GameScene.instance.SceneStatus = GameScene.StayInScene.Map;
             }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// On the top cup of a level. GlassBall calls StartAni when the ball lands in it; the win is
-/// counted, a boss cup's cocktail is unlocked, and after a short bounce the game moves on through
+/// counted toward the win streak (a win after a loss on its level starts it again at 1), a boss
+/// cup's cocktail is unlocked, and after a short bounce the game moves on through
 /// CreateLevel.createLevel. createLevel must wait for the bounce: GlassBall saves the win for the
 /// current GameLevel right after StartAni returns, and createLevel advances GameLevel.
 /// </summary>
@@ -21,7 +22,7 @@ public class TopAni : MonoBehaviour
             firstCocktail = System.Array.TrueForAll(TechMgr.Datastore.GameDb.LiqueurOpen, open => open == 0);
             TechMgr.Datastore.GameDb.LiqueurOpen[CocktailType] = 1;
         }
-        GameScene.straightWinNumber++;
+        GameScene.straightWinNumber = GameScene.oneStageAnyliticsAttempNumber > 0 ? 1 : GameScene.straightWinNumber + 1;
 
         LeanTween.scale(gameObject, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).setEase(LeanTweenType.easeOutSine).setOnComplete(() =>
         {

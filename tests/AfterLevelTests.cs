@@ -85,7 +85,17 @@ namespace Game.Tests {
         }
 
         [Fact]
-        public void ManyLossesOpenAPostPromptWhoseButtonOpensThePostAndWhoseCloseReturnsToTheMap() {
+        public void ManyLossesOrSixStraightWinsOpenAPostPromptWhoseButtonOpensThePostAndWhoseCloseReturnsToTheMap() {
+            // A win after a loss on its level starts the streak again: 3 wins, a loss, 3 wins show no prompt.
+            Player streak = Player.With(db => db.UnlockedLevel = 5);
+            streak.Play(ToMap);
+            string[] win = Enter(4).Concat(Climb(3)).Append("wait 4").ToArray();
+            for (int i = 0; i < 3; i++) Assert.DoesNotContain("page pop-up", streak.Play(win));
+            streak.Play(Enter(4).Concat(new[] { "click ShootButton", "wait 0.5", "hit Floor", "wait 2", "hit FirstCupButtom", "wait 1" }).ToArray());
+            for (int wins = 1; wins < 6; wins++)
+                Assert.DoesNotContain("page pop-up", streak.Play(wins == 1 ? Climb(3).Append("wait 4").ToArray() : win));
+            Assert.Contains("page pop-up", streak.Play(win));
+
             Player player = Player.With(db => db.UnlockedLevel = 3);
             player.Play(ToMap.Concat(Enter(4)).ToArray());
             for (int i = 0; i <= Remote.Config.FBPostAddUpLoseNum; i++)
@@ -108,13 +118,23 @@ namespace Game.Tests {
         }
 
         [Fact]
-        public void AFloorHitPastHalfTheLevelOffersOneReviveThatResumesInTheSameCup() {
+        public void AFloorHitPastHalfTheLevelOffersOneReviveThatTheBackKeyDeclinesOrThatResumesInTheSameCup() {
             Player player = Player.With(db => db.UnlockedLevel = 5);
             player.Play(ToMap.Concat(Enter(6)).Concat(Climb(2).Take(8)).ToArray());
+            string offer = player.Play("click ShootButton", "wait 0.5", "hit Floor", "wait 2");
+            Assert.Contains("SceneStatus: Revive", offer);
+            Assert.Contains("revive offer", offer);
+
+            string declined = player.Play("key escape", "wait 3");
+            Assert.DoesNotContain("revive offer", declined);
+            Assert.DoesNotContain("option board", declined);
+            Assert.Contains("text TopTryText: Try : 1\n", declined);
+            Assert.Equal(1, Datastore.GameDb.levelList[5].retryFirstPass);
+
+            player.Play(new[] { "hit FirstCupButtom", "wait 1" }.Concat(Climb(2).Take(8)).ToArray());
             GameObject cup = GlassBall.instance.TheCup;
             Assert.Contains("revive offer", player.Play("click ShootButton", "wait 0.5", "hit Floor", "wait 2"));
-
-            player.Play("click ReviveButton", "wait 3");
+            Assert.Contains("SceneStatus: Game", player.Play("click ReviveButton", "wait 3"));
             Assert.Equal(1, Player.Printed("ad: rewarded video"));
             Assert.Equal(1, Datastore.GameDb.reviveCount);
             Assert.Same(cup, GlassBall.instance.TheCup);
@@ -123,8 +143,8 @@ namespace Game.Tests {
 
             string rebuilt = player.Play("click ShootButton", "wait 0.5", "hit Floor", "wait 2");
             Assert.DoesNotContain("revive offer", rebuilt);
-            Assert.Contains("text TopTryText: Try : 1\n", rebuilt);
-            Assert.Equal(1, Datastore.GameDb.levelList[5].retryFirstPass);
+            Assert.Contains("text TopTryText: Try : 2\n", rebuilt);
+            Assert.Equal(2, Datastore.GameDb.levelList[5].retryFirstPass);
         }
     }
 }

@@ -84,7 +84,22 @@ namespace Game.Tests {
             Assert.Equal((1, 1, 1), (Datastore.GameDb.clickOption, Datastore.GameDb.clickFB, Datastore.GameDb.clickRateUs));
             string closed = player.Play("click OptionClose", "wait 1");
             Assert.DoesNotContain("option board", closed);
+            Assert.Contains("SceneStatus: Map", closed);
             Assert.Contains("SceneStatus: Home", player.Play("key escape", "wait 2"));
+
+            // In a level, closing gives Game in play, just after an edge cup falls and during a revive offer.
+            string[] board = { "click GameOptionButton", "wait 1", "click OptionClose", "wait 1" };
+            string[] shoot = { "click ShootButton", "wait 0.5" };
+            player = Player.With(db => db.UnlockedLevel = 19);
+            player.Play(ToMap.Concat(new[] { "click Level20", "wait 3", "hit FirstCupButtom", "wait 1" }).ToArray());
+            Assert.Contains("SceneStatus: Game", player.Play(board));
+            player.Play(shoot.Concat(new[] { "hit CupButtom 0", "wait 2.5" }).ToArray());
+            Assert.Contains("SceneStatus: Game", player.Play(board));
+            Assert.Contains("SceneStatus: OptionBoard", player.Play("key escape", "wait 1"));
+            player.Play("click OptionClose", "wait 1", "hit FirstCupButtom", "wait 1");
+            for (int k = 0; k < 4; k++) player.Play(shoot.Concat(new[] { $"hit CupButtom {k}", "wait 1" }).ToArray());
+            Assert.Contains("revive offer", player.Play(shoot.Concat(new[] { "hit Floor", "wait 2" }).ToArray()));
+            Assert.Contains("SceneStatus: Game", player.Play(board));
         }
 
         [Fact]
