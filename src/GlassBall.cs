@@ -165,11 +165,10 @@ public class GlassBall : MonoBehaviour
             this.TheCup.GetComponent<MovingCup>().Stop = true;
           }
           this.TheCup.GetComponent<PlayerCup>().enabled = true;
+          GlassBall.nowCupType = this.TheCup.GetComponentInParent<FloorData>().cupType;
+          GlassBall.nextCupType = this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponentInParent<FloorData>().cupType;
           if ((double) this.TheCup.transform.position.x <= (double) this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
-          {
             this.TheCup.GetComponent<PlayerCup>().toRight = true;
-            GlassBall.nextCupType = this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponentInParent<FloorData>().cupType;
-          }
           this.TheCup.GetComponent<PlayerCup>().EnableBar.SetActive(false);
           this.TheCup.GetComponentInParent<FloorData>().FloorImage.GetComponent<Image>().color = Tuner.UIColors[TechMgr.Datastore.GameDb.targetMapID][13];
           this.TheCup.GetComponentInParent<FloorData>().FloorImage.GetComponent<Shadow>().effectColor = Tuner.UIColors[TechMgr.Datastore.GameDb.targetMapID][14];

@@ -50,6 +50,12 @@ namespace Game.Tests {
 
             string lucky = player.Play("click ShootButton", "wait 0.5", "hit CupButtom 0", "wait 0.2");
             Assert.Contains("LUCKY", lucky);
+
+            // Level 7's cups sit at -90, 90 and -90: from the second, the next cup lies to the left.
+            player = Player.With(db => db.UnlockedLevel = 6);
+            player.Play(ToMap.Concat(new[] { "click Level07", "wait 3", "hit FirstCupButtom", "wait 1" }).ToArray());
+            player.Play(Shoot.Concat(new[] { "hit CupButtom 0", "wait 1" }).Concat(Shoot).Concat(new[] { "hit CupButtom 1", "wait 1" }).ToArray());
+            Assert.Equal((4, 2), (GlassBall.nowCupType, GlassBall.nextCupType));
         }
 
         [Fact]
