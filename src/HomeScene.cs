@@ -70,12 +70,11 @@ public class HomeScene : BaseScene {
             LeanTween.moveLocalX(ColorObj[0], -3055.0f, colorFlowTime);
             LeanTween.moveLocalX(ColorObj[1], 0.0f, colorFlowTime);
             yield return new WaitForSeconds(colorFlowTime);
-            ColorObj[0].transform.localPosition = new Vector3(3055.0f, ColorObj[0].transform.position.y, ColorObj[0].transform.position.z);
+            ColorObj[0].transform.localPosition = new Vector3(3055.0f, ColorObj[0].transform.localPosition.y, ColorObj[0].transform.localPosition.z);
             LeanTween.moveLocalX(ColorObj[0], 0, colorFlowTime);
             LeanTween.moveLocalX(ColorObj[1], -3055.0f, colorFlowTime);
             yield return new WaitForSeconds(colorFlowTime);
-            // The y and z values come from ColorObj[0]'s world position, not band 1's own.
-            ColorObj[1].transform.localPosition = new Vector3(3055.0f, ColorObj[0].transform.position.y, ColorObj[0].transform.position.z);
+            ColorObj[1].transform.localPosition = new Vector3(3055.0f, ColorObj[1].transform.localPosition.y, ColorObj[1].transform.localPosition.z);
         }
     }
 
