@@ -203,7 +203,7 @@ public class OptionBoard : MonoBehaviour
     IEnumerator OpenBoardAni()
     {
         GameScene.changing = true;
-        // inMap is cleared here and only set back to true when the close animation completes.
+        // inMap is cleared here and only set again, on the map, when the close animation completes.
         GameScene.inMap = false;
         yield return new WaitForEndOfFrame();
         if (GameScene.isInLevelMode && GameScene.GameOver)
@@ -248,7 +248,7 @@ public class OptionBoard : MonoBehaviour
             TheBoard.SetActive(false);
             OptionBlockItem.SetActive(false);
             GameScene.changing = false;
-            GameScene.inMap = true;
+            GameScene.inMap = GameScene.instance.LevelMenuBoard.activeSelf;
             Bland.instance.enabled = false;
         });
         LeanTween.value(NoBlurCanvus.instance.MainCamera.gameObject, 1, 0, 0.3f).setOnUpdate((float value) =>

@@ -93,6 +93,7 @@ namespace Game.Tests {
             player = Player.With(db => db.UnlockedLevel = 19);
             player.Play(ToMap.Concat(new[] { "click Level20", "wait 3", "hit FirstCupButtom", "wait 1" }).ToArray());
             Assert.Contains("SceneStatus: Game", player.Play(board));
+            Assert.False(GameScene.inMap);
             player.Play(shoot.Concat(new[] { "hit CupButtom 0", "wait 2.5" }).ToArray());
             Assert.Contains("SceneStatus: Game", player.Play(board));
             Assert.Contains("SceneStatus: OptionBoard", player.Play("key escape", "wait 1"));
