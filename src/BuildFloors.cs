@@ -90,8 +90,8 @@ public class BuildFloors : MonoBehaviour
         // Level-wide wind and edges apply to the play floors, not to the start and top floors.
         bool ifWind = data.ifWind || (level.ifWind && nowFloorCount > 0 && !ifTop);
         bool ifEdge = data.ifEdge || (level.ifEdge && nowFloorCount > 0 && !ifTop);
-        // The dark starts at the floor flagged darkStartplace (every ifDark level has one; the
-        // last boss has one without ifDark) and lasts to the top.
+        // The dark starts at the floor flagged darkStartplace (every ifDark level has one) and
+        // lasts to the top.
         if (data.darkStartplace)
         {
             inDark = true;

@@ -168,8 +168,8 @@ public class CreateLevel : MonoBehaviour
     }
 
     /// <summary>
-    /// Cancelling the tweens can leave the button partway through a scale-up, so its scale is
-    /// forced back to 1 afterwards.
+    /// Cancelling the tweens can leave the button and its label partway through a scale-up, so
+    /// their scale is forced back to 1 afterwards.
     /// </summary>
     public void stopButtonAni()
     {
@@ -181,6 +181,11 @@ public class CreateLevel : MonoBehaviour
             .GetComponent<MapGroup>()
             .Buttons[Tuner.instance.thisButtonNumber(Datastore.GameDb.UnlockedLevel)].transform.localScale =
             new Vector3(1f, 1f, 1f);
+        GameObject label = GameScene.instance.LevelButtonGroup[Tuner.instance.thisButtonGroup(Datastore.GameDb.UnlockedLevel)]
+            .GetComponent<MapGroup>()
+            .Buttons[Tuner.instance.thisButtonNumber(Datastore.GameDb.UnlockedLevel)].GetComponentInChildren<Text>().gameObject;
+        LeanTween.cancel(label);
+        label.transform.localScale = new Vector3(1f, 1f, 1f);
     }
 
     /// <summary>

@@ -49,21 +49,20 @@ public class Floor : MonoBehaviour
     }
 
     /// <summary>
-    /// After one second the bar fades out over 0.3 s; it is never destroyed and stays as an
-    /// invisible child.
+    /// After one second the bar fades out over 0.3 s and is then destroyed.
     /// </summary>
     IEnumerator selfGrowAndDistruct(GameObject bar)
     {
         LeanTween.scaleX(bar, 1f, .03f);
         yield return new WaitForSeconds(1f);
-        LeanTween.alpha(bar.transform.GetComponent<RectTransform>(), 0f, .3f);
+        LeanTween.alpha(bar.transform.GetComponent<RectTransform>(), 0f, .3f).setOnComplete(() => Destroy(bar));
     }
 
     IEnumerator selfGrowAndDistruct2(GameObject bar)
     {
         LeanTween.scaleX(bar, .5f, .05f);
         yield return new WaitForSeconds(1f);
-        LeanTween.alpha(bar.transform.GetComponent<RectTransform>(), 0f, .3f);
+        LeanTween.alpha(bar.transform.GetComponent<RectTransform>(), 0f, .3f).setOnComplete(() => Destroy(bar));
     }
 
     /// <summary>

@@ -499,11 +499,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList1[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList1[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList1[id].originScale;
+                            all.transform.eulerAngles = MapDataList1[id].originRotation;
                         });
                     }
                     else
@@ -533,11 +533,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList2[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList2[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList2[id].originScale;
+                            all.transform.eulerAngles = MapDataList2[id].originRotation;
                         });
                     }
                     else
@@ -563,11 +563,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList3[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList3[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList3[id].originScale;
+                            all.transform.eulerAngles = MapDataList3[id].originRotation;
                         });
                     }
                     else
@@ -592,11 +592,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList4[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList4[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList4[id].originScale;
+                            all.transform.eulerAngles = MapDataList4[id].originRotation;
                         });
                     }
                     else
@@ -622,11 +622,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList5[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList5[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList5[id].originScale;
+                            all.transform.eulerAngles = MapDataList5[id].originRotation;
                         });
                     }
                     else
@@ -649,11 +649,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList6[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList6[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList6[id].originScale;
+                            all.transform.eulerAngles = MapDataList6[id].originRotation;
                         });
                     }
                     else
@@ -676,11 +676,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList7[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList7[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList7[id].originScale;
+                            all.transform.eulerAngles = MapDataList7[id].originRotation;
                         });
                     }
                     else
@@ -703,11 +703,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList8[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList8[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList8[id].originScale;
+                            all.transform.eulerAngles = MapDataList8[id].originRotation;
                         });
                     }
                     else
@@ -730,11 +730,11 @@ public class LevelMenu : MonoBehaviour
                     LeanTween.cancel(all);
                     if (all.GetComponent<UnityEngine.UI.Image>() != null)
                     {
+                        int id = ObjId++;
                         LeanTween.alpha(all.GetComponent<RectTransform>(), 0, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() =>
                         {
-                            all.transform.localScale = MapDataList9[ObjId].originScale;
-                            all.transform.eulerAngles = MapDataList9[ObjId].originRotation;
-                            ObjId++;
+                            all.transform.localScale = MapDataList9[id].originScale;
+                            all.transform.eulerAngles = MapDataList9[id].originRotation;
                         });
                     }
                     else
@@ -1068,7 +1068,7 @@ public class LevelMenu : MonoBehaviour
         yield return new WaitForSeconds(GapTime / 2);
         LeanTween.scaleY(Map3_Wine, 1, elasticTime).setEase(LeanTweenType.easeOutElastic);
         yield return new WaitForSeconds(GapTime / 2);
-        LeanTween.scaleY(Map3_Cup, 1, elasticTime).setEase(LeanTweenType.easeOutElastic);
+        LeanTween.scaleY(Map3_Cup2, 1, elasticTime).setEase(LeanTweenType.easeOutElastic);
         yield return new WaitForSeconds(GapTime / 2);
         LeanTween.scaleY(Map3_Food, 1, elasticTime).setEase(LeanTweenType.easeOutElastic);
         yield return new WaitForSeconds(GapTime / 2);

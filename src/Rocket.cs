@@ -49,8 +49,7 @@ public class Rocket : MonoBehaviour
         Fire[1].SetActive(true);
 
         LeanTween.moveLocalY(Fire[0], Fire[0].transform.localPosition.y - 4, .1f).setEase(LeanTweenType.easeInOutSine);
-        // Both offsets are based on Fire[0]'s Y, not Fire[1]'s.
-        LeanTween.moveLocalY(Fire[1], Fire[0].transform.localPosition.y - 64, .1f).setEase(LeanTweenType.easeInOutSine);
+        LeanTween.moveLocalY(Fire[1], Fire[1].transform.localPosition.y - 64, .1f).setEase(LeanTweenType.easeInOutSine);
 
         yield return new WaitForSeconds(.1f);
 

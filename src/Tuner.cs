@@ -1376,7 +1376,7 @@ public partial class Tuner : MonoBehaviour
         LevelList[LevelList.Count - 1].FloorList.Add(new floorData() { FloorType = 3, ifWind = true });
         LevelList[LevelList.Count - 1].FloorList.Add(new floorData() { FloorType = 1, ifRandom = false, place = 0 });
         //89
-        LevelList.Add(new levelData() { isBoss = true, cocktailType = 8, windZoneZigzag = true });
+        LevelList.Add(new levelData() { isBoss = true, cocktailType = 8, windZoneZigzag = true, ifDark = true });
         LevelList[LevelList.Count - 1].FloorList.Add(new floorData() { FloorType = 0, ifRandom = false, place = 0 });
         LevelList[LevelList.Count - 1].FloorList.Add(new floorData() { FloorType = 8, specialIfRandom = false, specialPlace = 50 });
         LevelList[LevelList.Count - 1].FloorList.Add(new floorData() { FloorType = 3, ifRandom = false, place = 50 });
