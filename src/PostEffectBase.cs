@@ -50,4 +50,16 @@ public class PostEffectBase : MonoBehaviour
         return null;
     }
 
+    /// <summary>
+    /// The DontSave material is not swept by the engine, so it is destroyed here; the next access
+    /// after the component is enabled again creates a new one.
+    /// </summary>
+    void OnDisable()
+    {
+        if (_material)
+        {
+            DestroyImmediate(_material);
+        }
+    }
+
 }

@@ -280,15 +280,17 @@ namespace Headless {
             while (pendingDestroy.Count > 0) {
                 var list = pendingDestroy.ToArray();
                 pendingDestroy.Clear();
-                foreach (var o in list) {
-                    if (o.destroyed) continue;
-                    if (o is GameObject go) DestroyNow(go);
-                    else if (o is Transform t) DestroyNow(t.go);
-                    else if (o is Component c) { c.go.components.Remove(c); DestroyComponent(c); }
-                    else o.destroyed = true;
-                }
+                foreach (var o in list) DestroyNow(o);
             }
             objects.RemoveAll(g => g.destroyed);
+        }
+
+        internal static void DestroyNow(UnityEngine.Object o) {
+            if (o.destroyed) return;
+            if (o is GameObject go) DestroyNow(go);
+            else if (o is Transform t) DestroyNow(t.go);
+            else if (o is Component c) { c.go.components.Remove(c); DestroyComponent(c); }
+            else o.destroyed = true;
         }
 
         static void DestroyNow(GameObject go) {

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Object: names, Instantiate/Destroy/Find, and Unity's "destroyed == null".
+// Stand-in for UnityEngine.Object: names, Instantiate/Destroy(Immediate)/Find, and Unity's "destroyed == null".
 using System.Collections.Generic;
 using Headless;
 
@@ -40,6 +40,7 @@ namespace UnityEngine {
         }
 
         public static void Destroy(Object obj) { Engine.ScheduleDestroy(obj); }
+        public static void DestroyImmediate(Object obj) { if (Alive(obj)) Engine.DestroyNow(obj); }
 
         public static T FindObjectOfType<T>() where T : Object {
             foreach (var o in Engine.FindActive(typeof(T))) return (T)o;
