@@ -36,15 +36,15 @@ public class GlassBall : MonoBehaviour
     private void Start()
     {
       GameScene.isInLevelMode = true;
-      EventTrigger component = GameScene.instance.ShootButton.GetComponent<EventTrigger>();
-      component.triggers.Clear();
+      EventTrigger shootTrigger = GameScene.instance.ShootButton.GetComponent<EventTrigger>();
+      shootTrigger.triggers.Clear();
       EventTrigger.Entry entry = new EventTrigger.Entry();
       entry.eventID = EventTriggerType.PointerDown;
       entry.callback.AddListener(new UnityEngine.Events.UnityAction<BaseEventData>(delegate
       {
         this.ShootBallBasic();
       }));
-      component.triggers.Add(entry);
+      shootTrigger.triggers.Add(entry);
       GlassBall.startTime = Time.time;
       if (TechMgr.Datastore.GameDb.levelList[TechMgr.Datastore.GameDb.GameLevel].retryFirstPass == 0)
         TechMgr.Datastore.GameDb.levelList[TechMgr.Datastore.GameDb.GameLevel].enterLevelAppTime = (int) TechMgr.Stats.db.appTimeInSeconds;
@@ -76,23 +76,23 @@ public class GlassBall : MonoBehaviour
         this.StopCoroutine("stuckBallExit");
         this.canPunch = true;
         // Landing back in the same cup it left shows the lucky text instead of advancing.
-        if ((UnityEngine.Object) this.TheCup != (UnityEngine.Object) target.transform.parent.transform.gameObject)
+        if (this.TheCup != target.transform.parent.transform.gameObject)
         {
           this.TheCup = target.transform.parent.transform.gameObject;
-          if ((UnityEngine.Object) this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>() != (UnityEngine.Object) null)
+          if (this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>() != null)
             this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>().enabled = true;
           GlassBall.nowCupType = this.TheCup.GetComponentInParent<FloorData>().cupType;
           GlassBall.nextCupType = this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponentInParent<FloorData>().cupType;
           this.TheCup.GetComponent<PlayerCup>().enabled = true;
           // toRight is only ever set to true here, so a cup whose next cup lies to its left keeps
           // whatever value it already had.
-          if ((double) this.TheCup.transform.position.x <= (double) this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
+          if (this.TheCup.transform.position.x <= this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
             this.TheCup.GetComponent<PlayerCup>().toRight = true;
         }
         else if (!GameScene.GameOver)
         {
           GameObject newLuckyText = UnityEngine.Object.Instantiate<GameObject>(this.LuckyText, this.TheCup.transform);
-          LeanTween.scale(newLuckyText, Vector3.one, 0.7f).setEase(LeanTweenType.easeOutElastic).setOnComplete((System.Action) (() => LeanTween.textAlpha(newLuckyText.GetComponent<RectTransform>(), 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setOnComplete((System.Action) (() => newLuckyText.SetActive(false)))));
+          LeanTween.scale(newLuckyText, Vector3.one, 0.7f).setEase(LeanTweenType.easeOutElastic).setOnComplete(() => LeanTween.textAlpha(newLuckyText.GetComponent<RectTransform>(), 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() => newLuckyText.SetActive(false)));
         }
         // The current floor's cup colliders are switched off while the ball rests in the cup and
         // switched back on in ShootAni before the punch.
@@ -108,7 +108,7 @@ public class GlassBall : MonoBehaviour
       {
         this.StopCoroutine("stuckBallExit");
         this.canPunch = true;
-        if ((UnityEngine.Object) this.TheCup != (UnityEngine.Object) target.transform.parent.transform.gameObject)
+        if (this.TheCup != target.transform.parent.transform.gameObject)
         {
           // nowCupNumber counts down from FloorList.Count - 1 set in Start, so each new cup
           // reached lowers it by one; the special text fades only on the first step, when it
@@ -137,14 +137,14 @@ public class GlassBall : MonoBehaviour
           // tilt tweens no longer drive it.
           this.TheCup.GetComponent<PlayerCup>().Stop = true;
           this.TheCup = target.transform.parent.transform.gameObject;
-          if ((UnityEngine.Object) this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>() != (UnityEngine.Object) null)
+          if (this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>() != null)
             this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>().enabled = true;
           DarkAreaBar.instance.darkDetect();
           foreach (GameObject windZone in BuildFloors.instance.windZoneList)
           {
             // Wind zones less than one unit above the new cup, or anywhere below it, are turned
             // off.
-            if ((double) windZone.transform.position.y < (double) this.TheCup.transform.position.y + 1.0)
+            if (windZone.transform.position.y < this.TheCup.transform.position.y + 1.0)
               windZone.SetActive(false);
           }
           // Floors are built one at a time as the ball climbs, until BuildFloors.nowFloorCount
@@ -155,7 +155,7 @@ public class GlassBall : MonoBehaviour
             LeanTween.scale(this.LightImage[0], new Vector3(2.3f, 2.3f, 2.3f), 0.5f).setEase(LeanTweenType.easeInOutSine);
           else
             LeanTween.scale(this.LightImage[0], new Vector3(1.2f, 1.2f, 1.2f), 0.5f).setEase(LeanTweenType.easeInOutSine);
-          if ((UnityEngine.Object) this.TheCup.GetComponent<MovingCup>() != (UnityEngine.Object) null)
+          if (this.TheCup.GetComponent<MovingCup>() != null)
           {
             // A moving cup is set upright and its tweens on both the cup and its parent are
             // cancelled so it holds still while the ball sits in it.
@@ -167,7 +167,7 @@ public class GlassBall : MonoBehaviour
           this.TheCup.GetComponent<PlayerCup>().enabled = true;
           GlassBall.nowCupType = this.TheCup.GetComponentInParent<FloorData>().cupType;
           GlassBall.nextCupType = this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponentInParent<FloorData>().cupType;
-          if ((double) this.TheCup.transform.position.x <= (double) this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
+          if (this.TheCup.transform.position.x <= this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
             this.TheCup.GetComponent<PlayerCup>().toRight = true;
           this.TheCup.GetComponent<PlayerCup>().EnableBar.SetActive(false);
           this.TheCup.GetComponentInParent<FloorData>().FloorImage.GetComponent<Image>().color = Tuner.UIColors[TechMgr.Datastore.GameDb.targetMapID][13];
@@ -186,7 +186,7 @@ public class GlassBall : MonoBehaviour
         else if (!GameScene.GameOver)
         {
           GameObject newLuckyText = UnityEngine.Object.Instantiate<GameObject>(this.LuckyText, this.TheCup.transform);
-          LeanTween.scale(newLuckyText, Vector3.one, 0.7f).setEase(LeanTweenType.easeOutElastic).setOnComplete((System.Action) (() => LeanTween.textAlpha(newLuckyText.GetComponent<RectTransform>(), 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setOnComplete((System.Action) (() => newLuckyText.SetActive(false)))));
+          LeanTween.scale(newLuckyText, Vector3.one, 0.7f).setEase(LeanTweenType.easeOutElastic).setOnComplete(() => LeanTween.textAlpha(newLuckyText.GetComponent<RectTransform>(), 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() => newLuckyText.SetActive(false)));
         }
         foreach (GameObject cupCollidersCircle in this.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersCircle)
           cupCollidersCircle.GetComponent<CircleCollider2D>().enabled = false;
@@ -209,7 +209,7 @@ public class GlassBall : MonoBehaviour
       else if (target.transform.tag == "TopCupButtom" && !GameScene.GameOver && !this.inCup)
       {
         this.StopCoroutine("stuckBallExit");
-        LeanTween.alpha(this.LightImage[0], 0.0f, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete((System.Action) (() => this.LightImage[0].SetActive(false)));
+        LeanTween.alpha(this.LightImage[0], 0.0f, 0.3f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() => this.LightImage[0].SetActive(false));
         LeanTween.alpha(this.LightImage[1], 0.0f, 0.3f).setEase(LeanTweenType.easeInOutSine);
         LeanTween.alpha(this.LightImage[2], 0.0f, 0.3f).setEase(LeanTweenType.easeInOutSine);
         LeanTween.alpha(this.LightImage[3], 0.0f, 0.3f).setEase(LeanTweenType.easeInOutSine);
@@ -220,7 +220,7 @@ public class GlassBall : MonoBehaviour
         // Set before the rest of the win handling so a floor touch during the top-cup animation
         // cannot trigger the fail path.
         GameScene.GameOver = true;
-        if ((UnityEngine.Object) this.TheCup != (UnityEngine.Object) target.transform.parent.transform.gameObject)
+        if (this.TheCup != target.transform.parent.transform.gameObject)
         {
           LeanTween.cancel(this.TheCup);
           this.TheCup.GetComponent<PlayerCup>().Stop = true;
@@ -238,7 +238,7 @@ public class GlassBall : MonoBehaviour
             }
           }
           this.TheCup = target.transform.parent.transform.gameObject;
-          if ((UnityEngine.Object) this.TheCup.GetComponent<MovingCup>() != (UnityEngine.Object) null)
+          if (this.TheCup.GetComponent<MovingCup>() != null)
           {
             LeanTween.cancel(this.TheCup);
             this.TheCup.GetComponent<MovingCup>().Stop = true;
@@ -276,7 +276,7 @@ public class GlassBall : MonoBehaviour
         // Revive is offered only when the ball has climbed past half the floors (nowCupNumber
         // below Count / 2), the level index is above 4, no revive was used in this run and a video
         // is ready; with 10 floors, nowCupNumber must be 4 or less.
-        if ((double) GlassBall.nowCupNumber < (double) Tuner.instance.LevelList[TechMgr.Datastore.GameDb.GameLevel].FloorList.Count / 2.0 && TechMgr.Datastore.GameDb.GameLevel > 4 && (this.canRevive && TechMgr.Ad.HasVideo()))
+        if (GlassBall.nowCupNumber < Tuner.instance.LevelList[TechMgr.Datastore.GameDb.GameLevel].FloorList.Count / 2.0 && TechMgr.Datastore.GameDb.GameLevel > 4 && (this.canRevive && TechMgr.Ad.HasVideo()))
         {
           // Cleared before the revive animation starts so a second floor touch in the same run
           // goes straight to the normal game-over path.
@@ -305,11 +305,11 @@ public class GlassBall : MonoBehaviour
       {
         if (!(target.transform.tag == "Wall"))
           return;
-        GameObject @object = UnityEngine.Object.Instantiate<GameObject>(this.StarPartical, this.transform);
+        GameObject star = UnityEngine.Object.Instantiate<GameObject>(this.StarPartical, this.transform);
         // Reparents the particle to its own parent, the ball, so it still follows the ball;
         // selfDistruct removes it after 0.5 s.
-        @object.transform.SetParent(@object.transform.parent);
-        this.StartCoroutine(this.selfDistruct(@object));
+        star.transform.SetParent(star.transform.parent);
+        this.StartCoroutine(this.selfDistruct(star));
         Singleton<GameMgr>.Instance.Audios.PlaySfx(Singleton<GameMgr>.Instance.Audios.Ice[UnityEngine.Random.Range(0, 7)]);
       }
     }
@@ -325,157 +325,155 @@ public class GlassBall : MonoBehaviour
       // Mirrors only the horizontal speed off a trigger wall, so a ball moving at (6, 9) leaves at
       // (-6, 9) with its climb unchanged.
       this.GetComponent<Rigidbody2D>().velocity = new Vector2(-this.GetComponent<Rigidbody2D>().velocity.x, this.GetComponent<Rigidbody2D>().velocity.y);
-      GameObject @object = UnityEngine.Object.Instantiate<GameObject>(this.StarPartical, this.transform);
-      @object.transform.SetParent(@object.transform.parent);
-      this.StartCoroutine(this.selfDistruct(@object));
+      GameObject star = UnityEngine.Object.Instantiate<GameObject>(this.StarPartical, this.transform);
+      star.transform.SetParent(star.transform.parent);
+      this.StartCoroutine(this.selfDistruct(star));
       Singleton<GameMgr>.Instance.Audios.PlaySfx(Singleton<GameMgr>.Instance.Audios.TouchFloor);
     }
 
     private IEnumerator BallBegin()
     {
-        GlassBall glassBall = this;
-        yield return (object) new WaitForEndOfFrame();
-        glassBall.innerCube.GetComponent<Image>().color = Tuner.UIColors[Tuner.instance.thisButtonGroup(TechMgr.Datastore.GameDb.GameLevel)][12];
+        yield return new WaitForEndOfFrame();
+        this.innerCube.GetComponent<Image>().color = Tuner.UIColors[Tuner.instance.thisButtonGroup(TechMgr.Datastore.GameDb.GameLevel)][12];
         // After a level-up stall the ball grows in over 0.5 s after a 0.8 s pause and is then
         // launched upward at 10; otherwise the size is set instantly and it just falls.
         if (CreateLevel.ifLevelUpStall)
         {
             yield return new WaitForSeconds(0.8f);
-            if ((double) Tuner.PlayerCupSize < 1.0)
+            if (Tuner.PlayerCupSize < 1.0)
             {
-                LeanTween.scale(((Component) glassBall.transform).gameObject, new Vector3(Tuner.PlayerCupSize, Tuner.PlayerCupSize, Tuner.PlayerCupSize), 0.5f).setEase(LeanTweenType.easeOutBack);
+                LeanTween.scale(this.transform.gameObject, new Vector3(Tuner.PlayerCupSize, Tuner.PlayerCupSize, Tuner.PlayerCupSize), 0.5f).setEase(LeanTweenType.easeOutBack);
             }
             else
             {
                 // With PlayerCupSize at 1.0 or above the ball grows to full size and the coroutine
                 // waits the 0.5 s tween out before physics resumes; the shrink branch above does
                 // not wait, so physics restarts while that tween is still running.
-                LeanTween.scale(((Component) glassBall.transform).gameObject, Vector3.one, 0.5f).setEase(LeanTweenType.easeOutBack);
+                LeanTween.scale(this.transform.gameObject, Vector3.one, 0.5f).setEase(LeanTweenType.easeOutBack);
                 yield return new WaitForSeconds(0.5f);
             }
         }
-        else if ((double) Tuner.PlayerCupSize < 1.0)
+        else if (Tuner.PlayerCupSize < 1.0)
         {
-            LeanTween.scale(((Component) glassBall.transform).gameObject, new Vector3(Tuner.PlayerCupSize, Tuner.PlayerCupSize, Tuner.PlayerCupSize), 0.0f).setEase(LeanTweenType.easeOutBack);
+            LeanTween.scale(this.transform.gameObject, new Vector3(Tuner.PlayerCupSize, Tuner.PlayerCupSize, Tuner.PlayerCupSize), 0.0f).setEase(LeanTweenType.easeOutBack);
         }
         else
         {
-            LeanTween.scale(((Component) glassBall.transform).gameObject, Vector3.one, 0.0f).setEase(LeanTweenType.easeOutBack);
+            LeanTween.scale(this.transform.gameObject, Vector3.one, 0.0f).setEase(LeanTweenType.easeOutBack);
         }
         yield return new WaitForEndOfFrame();
-        ((Behaviour) ((Component) glassBall).GetComponent<CircleCollider2D>()).enabled = true;
+        this.GetComponent<CircleCollider2D>().enabled = true;
         // GameOver is cleared only after the collider is re-enabled a frame later, so collisions
         // before that cannot run the fail or win handling.
         GameScene.GameOver = false;
         if (CreateLevel.ifLevelUpStall)
         {
             CreateLevel.ifLevelUpStall = false;
-            ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, 10f, 0.0f);
+            this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, 10f, 0.0f);
         }
-        ((Component) glassBall).GetComponent<Rigidbody2D>().gravityScale = 6f;
+        this.GetComponent<Rigidbody2D>().gravityScale = 6f;
     }
 
     private IEnumerator ShootAni()
     {
-        GlassBall glassBall = this;
         // Started by name so the landing and floor handlers can stop it with
         // StopCoroutine("stuckBallExit").
-        glassBall.StartCoroutine("stuckBallExit");
+        this.StartCoroutine("stuckBallExit");
         // changing stays true until intoCup, which blocks new shots while the ball is airborne.
         GameScene.changing = true;
-        GlassBall.keepCombo = glassBall.TheCup.GetComponent<PlayerCup>().keepCombo;
-        yield return (object) new WaitForEndOfFrame();
-        foreach (GameObject cupCollidersCircle in glassBall.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersCircle)
+        GlassBall.keepCombo = this.TheCup.GetComponent<PlayerCup>().keepCombo;
+        yield return new WaitForEndOfFrame();
+        foreach (GameObject cupCollidersCircle in this.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersCircle)
             cupCollidersCircle.GetComponent<CircleCollider2D>().enabled = true;
-        foreach (GameObject cupCollidersBox in glassBall.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersBox)
+        foreach (GameObject cupCollidersBox in this.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersBox)
             cupCollidersBox.GetComponent<BoxCollider2D>().enabled = true;
-        glassBall.Hand.SetActive(true);
-        LeanTween.rotateZ(glassBall.Hand, 0.0f, Tuner.PunchTime).setEase(LeanTweenType.easeInSine);
-        yield return (object) new WaitForSeconds(Tuner.PunchTime);
+        this.Hand.SetActive(true);
+        LeanTween.rotateZ(this.Hand, 0.0f, Tuner.PunchTime).setEase(LeanTweenType.easeInSine);
+        yield return new WaitForSeconds(Tuner.PunchTime);
         Singleton<GameMgr>.Instance.Audios.PlaySfx(Singleton<GameMgr>.Instance.Audios.Punch);
-        glassBall.Hand.GetComponent<HandSmoke>().CreateSmoke();
-        if (!glassBall.TheCup.GetComponent<PlayerCup>().Stop)
+        this.Hand.GetComponent<HandSmoke>().CreateSmoke();
+        if (!this.TheCup.GetComponent<PlayerCup>().Stop)
         {
-            LeanTween.moveLocalY(glassBall.TheCup, glassBall.TheCup.transform.localPosition.y + 150f, 0.1f).setEase(LeanTweenType.easeOutSine);
-            LeanTween.rotateZ(glassBall.TheCup, (float) UnityEngine.Random.Range(-20, 21), 0.2f).setEase(LeanTweenType.easeInOutSine);
+            LeanTween.moveLocalY(this.TheCup, this.TheCup.transform.localPosition.y + 150f, 0.1f).setEase(LeanTweenType.easeOutSine);
+            LeanTween.rotateZ(this.TheCup, (float) UnityEngine.Random.Range(-20, 21), 0.2f).setEase(LeanTweenType.easeInOutSine);
         }
-        glassBall.inCup = false;
-        ((Behaviour) ((Component) glassBall).GetComponent<CircleCollider2D>()).enabled = true;
-        ((Component) glassBall).transform.SetParent(glassBall.TheCup.transform.parent.transform.parent);
-        ((Component) glassBall).transform.SetSiblingIndex(glassBall.TheCup.transform.parent.GetSiblingIndex() + 1);
-        ((Component) glassBall).GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
-        ((Collider2D) ((Component) glassBall).GetComponent<CircleCollider2D>()).isTrigger = true;
-        yield return (object) new WaitForEndOfFrame();
+        this.inCup = false;
+        this.GetComponent<CircleCollider2D>().enabled = true;
+        this.transform.SetParent(this.TheCup.transform.parent.transform.parent);
+        this.transform.SetSiblingIndex(this.TheCup.transform.parent.GetSiblingIndex() + 1);
+        this.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
+        this.GetComponent<CircleCollider2D>().isTrigger = true;
+        yield return new WaitForEndOfFrame();
         // Horizontal speed scales with tileAngle / 90; for a tileAngle of 30 and a force of 30 the
         // ball leaves at (±10, 30), negative for a left tilt.
-        if (glassBall.TheCup.GetComponent<PlayerCup>().ifHigh)
+        if (this.TheCup.GetComponent<PlayerCup>().ifHigh)
         {
-            if (glassBall.TheCup.GetComponent<PlayerCup>().ifTilt)
+            if (this.TheCup.GetComponent<PlayerCup>().ifTilt)
             {
-                if (glassBall.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
-                    ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.highBallForce * Tuner.tileAngle / 90f, Tuner.highBallForce, 0.0f);
+                if (this.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
+                    this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.highBallForce * Tuner.tileAngle / 90f, Tuner.highBallForce, 0.0f);
                 else
-                    ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.highBallForce * Tuner.tileAngle / 90f, Tuner.highBallForce, 0.0f);
+                    this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.highBallForce * Tuner.tileAngle / 90f, Tuner.highBallForce, 0.0f);
             }
             else
             {
-                ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.highBallForce, 0.0f);
+                this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.highBallForce, 0.0f);
             }
         }
-        else if (glassBall.TheCup.GetComponent<PlayerCup>().ifNarrow)
+        else if (this.TheCup.GetComponent<PlayerCup>().ifNarrow)
         {
-            if (glassBall.TheCup.GetComponent<PlayerCup>().ifTilt)
+            if (this.TheCup.GetComponent<PlayerCup>().ifTilt)
             {
-                if (glassBall.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
-                    ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.narrowBallForce, 0.0f);
+                if (this.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
+                    this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.narrowBallForce, 0.0f);
                 else
-                    ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.narrowBallForce, 0.0f);
+                    this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.narrowBallForce, 0.0f);
             }
             else
             {
-                ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.narrowBallForce, 0.0f);
+                this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.narrowBallForce, 0.0f);
             }
         }
-        else if (glassBall.TheCup.GetComponent<PlayerCup>().ifTilt)
+        else if (this.TheCup.GetComponent<PlayerCup>().ifTilt)
         {
-            if (glassBall.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
-                ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.basicBallForce, 0.0f);
+            if (this.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
+                this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.basicBallForce, 0.0f);
             else
-                ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.basicBallForce, 0.0f);
+                this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.basicBallForce, 0.0f);
         }
         else
         {
-            ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.basicBallForce, 0.0f);
+            this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.basicBallForce, 0.0f);
         }
-        ((Component) glassBall).GetComponent<Rigidbody2D>().gravityScale = 12f;
+        this.GetComponent<Rigidbody2D>().gravityScale = 12f;
         // The cup pops up 150 over 0.1 s, then drops back with a bounce; both are skipped once the
         // cup is stopped by a landing.
-        yield return (object) new WaitForSeconds(0.1f);
-        if (!glassBall.TheCup.GetComponent<PlayerCup>().Stop)
-            LeanTween.moveLocalY(glassBall.TheCup, glassBall.TheCup.transform.localPosition.y - 150f, 0.6f).setEase(LeanTweenType.easeOutBounce);
-        yield return (object) new WaitForSeconds(0.1f);
-        if (!glassBall.TheCup.GetComponent<PlayerCup>().Stop)
+        yield return new WaitForSeconds(0.1f);
+        if (!this.TheCup.GetComponent<PlayerCup>().Stop)
+            LeanTween.moveLocalY(this.TheCup, this.TheCup.transform.localPosition.y - 150f, 0.6f).setEase(LeanTweenType.easeOutBounce);
+        yield return new WaitForSeconds(0.1f);
+        if (!this.TheCup.GetComponent<PlayerCup>().Stop)
         {
-            if (glassBall.TheCup.GetComponent<PlayerCup>().ifTilt)
+            if (this.TheCup.GetComponent<PlayerCup>().ifTilt)
             {
-                if (glassBall.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
-                    LeanTween.rotateZ(glassBall.TheCup, Tuner.tileAngle, 0.2f).setEase(LeanTweenType.easeInOutSine);
+                if (this.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
+                    LeanTween.rotateZ(this.TheCup, Tuner.tileAngle, 0.2f).setEase(LeanTweenType.easeInOutSine);
                 else
-                    LeanTween.rotateZ(glassBall.TheCup, -Tuner.tileAngle, 0.2f).setEase(LeanTweenType.easeInOutSine);
+                    LeanTween.rotateZ(this.TheCup, -Tuner.tileAngle, 0.2f).setEase(LeanTweenType.easeInOutSine);
             }
             else
             {
-                LeanTween.rotateZ(glassBall.TheCup, 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine);
+                LeanTween.rotateZ(this.TheCup, 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine);
             }
         }
         // The hand slides away, hides, and is reset to -90° and shifted 10 back so the next punch
         // can rotate it to 0 again.
-        LeanTween.moveX(glassBall.Hand, 20f, 0.3f).setEase(LeanTweenType.easeInExpo).setOnComplete((System.Action) (() =>
+        LeanTween.moveX(this.Hand, 20f, 0.3f).setEase(LeanTweenType.easeInExpo).setOnComplete(() =>
         {
-            glassBall.Hand.SetActive(false);
-            LeanTween.rotateZ(glassBall.Hand, -90f, 0.0f);
-            glassBall.Hand.transform.Translate(-10f, 0.0f, 0.0f);
-        }));
+            this.Hand.SetActive(false);
+            LeanTween.rotateZ(this.Hand, -90f, 0.0f);
+            this.Hand.transform.Translate(-10f, 0.0f, 0.0f);
+        });
     }
 
     /// <summary>
@@ -484,27 +482,26 @@ public class GlassBall : MonoBehaviour
     /// </summary>
     private IEnumerator stuckBallExit()
     {
-      yield return (object) new WaitForSeconds(3f);
-      if ((double) ((Component) this).transform.position.x < 0.0)
-        ((Component) this).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(15f, 15f, 0.0f);
+      yield return new WaitForSeconds(3f);
+      if (this.transform.position.x < 0.0)
+        this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(15f, 15f, 0.0f);
       else
-        ((Component) this).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-15f, 15f, 0.0f);
+        this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-15f, 15f, 0.0f);
     }
 
     public IEnumerator GameOverAni()
     {
-        GlassBall glassBall = this;
-        yield return (object) new WaitForEndOfFrame();
+        yield return new WaitForEndOfFrame();
         GameScene.instance.saveLoseData();
         GameScene.instance.saveRetryData(false);
-        yield return (object) new WaitForEndOfFrame();
+        yield return new WaitForEndOfFrame();
         GameScene.oneStageAnyliticsAttempNumber++;
         GameScene.oneStageAttempNumber++;
         GameScene.addUpAttempNumber++;
         // The try counter shown is incremented before the text is built, so the first failure
         // shows "Try : 1" when the counter started at 0.
         GameScene.instance.TopTryText.GetComponent<Text>().text = string.Format("Try : {0}", GameScene.oneStageAnyliticsAttempNumber);
-        glassBall.StartCoroutine(CreateLevel.instance.WhiteAni());
+        this.StartCoroutine(CreateLevel.instance.WhiteAni());
     }
 
     /// <summary>
@@ -523,7 +520,7 @@ public class GlassBall : MonoBehaviour
         this.transform.position = new Vector3(this.TheCup.transform.position.x, this.TheCup.transform.position.y + 0.7f, -1f);
       this.transform.SetParent(this.TheCup.transform);
       this.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
-      ((Behaviour) this.GetComponent<CircleCollider2D>()).enabled = false;
+      this.GetComponent<CircleCollider2D>().enabled = false;
     }
 
     private void intoTopCup()
@@ -572,7 +569,7 @@ public class GlassBall : MonoBehaviour
 
     private IEnumerator selfDistruct(GameObject star)
     {
-      yield return (object) new WaitForSeconds(0.5f);
-      UnityEngine.Object.Destroy((UnityEngine.Object) star);
+      yield return new WaitForSeconds(0.5f);
+      UnityEngine.Object.Destroy(star);
     }
 }

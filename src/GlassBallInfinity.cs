@@ -54,15 +54,15 @@ public class GlassBallInfinity : MonoBehaviour
     private void Start()
     {
       GameScene.isInLevelMode = false;
-      EventTrigger component = GameScene.instance.ShootButton.GetComponent<EventTrigger>();
-      component.triggers.Clear();
+      EventTrigger shootTrigger = GameScene.instance.ShootButton.GetComponent<EventTrigger>();
+      shootTrigger.triggers.Clear();
       EventTrigger.Entry entry = new EventTrigger.Entry();
       entry.eventID = EventTriggerType.PointerDown;
       entry.callback.AddListener(new UnityEngine.Events.UnityAction<BaseEventData>(delegate
       {
         this.ShootBallBasic();
       }));
-      component.triggers.Add(entry);
+      shootTrigger.triggers.Add(entry);
       this.Hand.SetActive(false);
       this.inCup = false;
       // The cups built from here on cache their timings, so the speed for score 0 is set first.
@@ -88,22 +88,22 @@ public class GlassBallInfinity : MonoBehaviour
       {
         this.StopCoroutine("stuckBallExit");
         this.canPunch = true;
-        if ((UnityEngine.Object) this.TheCup != (UnityEngine.Object) target.transform.parent.transform.gameObject)
+        if (this.TheCup != target.transform.parent.transform.gameObject)
         {
           this.TheCup = target.transform.parent.transform.gameObject;
           this.heightOfTheCup = this.TheCup.transform.localPosition.y;
-          if ((UnityEngine.Object) this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>() != (UnityEngine.Object) null)
+          if (this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>() != null)
             this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>().enabled = true;
           GlassBallInfinity.nowCupType = this.TheCup.GetComponentInParent<FloorData>().cupType;
           GlassBallInfinity.nextCupType = this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponentInParent<FloorData>().cupType;
           this.TheCup.GetComponent<PlayerCup>().enabled = true;
-          if ((double) this.TheCup.transform.position.x <= (double) this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
+          if (this.TheCup.transform.position.x <= this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
             this.TheCup.GetComponent<PlayerCup>().toRight = true;
         }
         else if (!GameScene.GameOver)
         {
           GameObject newLuckyText = UnityEngine.Object.Instantiate<GameObject>(this.LuckyText, this.TheCup.transform);
-          LeanTween.scale(newLuckyText, Vector3.one, 0.7f).setEase(LeanTweenType.easeOutElastic).setOnComplete((System.Action) (() => LeanTween.textAlpha(newLuckyText.GetComponent<RectTransform>(), 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setOnComplete((System.Action) (() => newLuckyText.SetActive(false)))));
+          LeanTween.scale(newLuckyText, Vector3.one, 0.7f).setEase(LeanTweenType.easeOutElastic).setOnComplete(() => LeanTween.textAlpha(newLuckyText.GetComponent<RectTransform>(), 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() => newLuckyText.SetActive(false)));
         }
         foreach (GameObject cupCollidersCircle in this.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersCircle)
           cupCollidersCircle.GetComponent<CircleCollider2D>().enabled = false;
@@ -117,7 +117,7 @@ public class GlassBallInfinity : MonoBehaviour
       {
         this.StopCoroutine("stuckBallExit");
         this.canPunch = true;
-        if ((UnityEngine.Object) this.TheCup != (UnityEngine.Object) target.transform.parent.transform.gameObject)
+        if (this.TheCup != target.transform.parent.transform.gameObject)
         {
           if (this.TheCup.GetComponent<PlayerCup>().ifHigh && !this.fly)
           {
@@ -138,14 +138,14 @@ public class GlassBallInfinity : MonoBehaviour
           this.TheCup.GetComponent<PlayerCup>().Stop = true;
           this.TheCup = target.transform.parent.transform.gameObject;
           this.heightOfTheCup = this.TheCup.transform.localPosition.y;
-          if ((UnityEngine.Object) this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>() != (UnityEngine.Object) null)
+          if (this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>() != null)
             this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponent<MovingCup>().enabled = true;
           DarkAreaBar.instance.darkDetect();
           foreach (GameObject windZone in BuildInfinity.instance.TheWindZone)
           {
             // Wind zones less than one unit above the new cup, or anywhere below it, are turned
             // off.
-            if ((double) windZone.transform.position.y < (double) this.TheCup.transform.position.y + 1.0)
+            if (windZone.transform.position.y < this.TheCup.transform.position.y + 1.0)
               windZone.SetActive(false);
           }
           // The endless tower grows by one floor for each cup reached.
@@ -154,7 +154,7 @@ public class GlassBallInfinity : MonoBehaviour
             LeanTween.scale(this.LightImage, new Vector3(2.3f, 2.3f, 2.3f), 0.5f).setEase(LeanTweenType.easeInOutSine);
           else
             LeanTween.scale(this.LightImage, new Vector3(1.2f, 1.2f, 1.2f), 0.5f).setEase(LeanTweenType.easeInOutSine);
-          if ((UnityEngine.Object) this.TheCup.GetComponent<MovingCup>() != (UnityEngine.Object) null)
+          if (this.TheCup.GetComponent<MovingCup>() != null)
           {
             this.TheCup.transform.parent.transform.gameObject.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
             LeanTween.cancel(this.TheCup.transform.parent.gameObject);
@@ -162,7 +162,7 @@ public class GlassBallInfinity : MonoBehaviour
             this.TheCup.GetComponent<MovingCup>().Stop = true;
           }
           this.TheCup.GetComponent<PlayerCup>().enabled = true;
-          if ((double) this.TheCup.transform.position.x <= (double) this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
+          if (this.TheCup.transform.position.x <= this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
             this.TheCup.GetComponent<PlayerCup>().toRight = true;
           GlassBallInfinity.nowCupType = this.TheCup.GetComponentInParent<FloorData>().cupType;
           GlassBallInfinity.nextCupType = this.TheCup.GetComponentInParent<FloorData>().nextCup.GetComponentInParent<FloorData>().cupType;
@@ -181,7 +181,7 @@ public class GlassBallInfinity : MonoBehaviour
         else if (!GameScene.GameOver)
         {
           GameObject newLuckyText = UnityEngine.Object.Instantiate<GameObject>(this.LuckyText, this.TheCup.transform);
-          LeanTween.scale(newLuckyText, Vector3.one, 0.7f).setEase(LeanTweenType.easeOutElastic).setOnComplete((System.Action) (() => LeanTween.textAlpha(newLuckyText.GetComponent<RectTransform>(), 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setOnComplete((System.Action) (() => newLuckyText.SetActive(false)))));
+          LeanTween.scale(newLuckyText, Vector3.one, 0.7f).setEase(LeanTweenType.easeOutElastic).setOnComplete(() => LeanTween.textAlpha(newLuckyText.GetComponent<RectTransform>(), 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setOnComplete(() => newLuckyText.SetActive(false)));
         }
         foreach (GameObject cupCollidersCircle in this.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersCircle)
           cupCollidersCircle.GetComponent<CircleCollider2D>().enabled = false;
@@ -229,9 +229,9 @@ public class GlassBallInfinity : MonoBehaviour
       {
         if (!(target.transform.tag == "Wall"))
           return;
-        GameObject @object = UnityEngine.Object.Instantiate<GameObject>(this.StarPartical, this.transform);
-        @object.transform.SetParent(@object.transform.parent);
-        this.StartCoroutine(this.selfDistruct(@object));
+        GameObject star = UnityEngine.Object.Instantiate<GameObject>(this.StarPartical, this.transform);
+        star.transform.SetParent(star.transform.parent);
+        this.StartCoroutine(this.selfDistruct(star));
         Singleton<GameMgr>.Instance.Audios.PlaySfx(Singleton<GameMgr>.Instance.Audios.Ice[UnityEngine.Random.Range(0, 7)]);
       }
     }
@@ -249,9 +249,9 @@ public class GlassBallInfinity : MonoBehaviour
       if (!(target.tag == "Wall"))
         return;
       this.GetComponent<Rigidbody2D>().velocity = new Vector2(-this.GetComponent<Rigidbody2D>().velocity.x, this.GetComponent<Rigidbody2D>().velocity.y);
-      GameObject @object = UnityEngine.Object.Instantiate<GameObject>(this.StarPartical, this.transform);
-      @object.transform.SetParent(@object.transform.parent);
-      this.StartCoroutine(this.selfDistruct(@object));
+      GameObject star = UnityEngine.Object.Instantiate<GameObject>(this.StarPartical, this.transform);
+      star.transform.SetParent(star.transform.parent);
+      this.StartCoroutine(this.selfDistruct(star));
       Singleton<GameMgr>.Instance.Audios.PlaySfx(Singleton<GameMgr>.Instance.Audios.TouchFloor);
     }
 
@@ -263,7 +263,7 @@ public class GlassBallInfinity : MonoBehaviour
     private void ComboCheck()
     {
       ComboStar star = this.TheCup.GetComponent<PlayerCup>().TheStarPoint.GetComponentInChildren<ComboStar>();
-      if ((UnityEngine.Object) star != (UnityEngine.Object) null)
+      if (star != null)
         star.StopStar();
       this.TheCup.GetComponent<PlayerCup>().TheStarPoint.SetActive(false);
       if (GlassBallInfinity.keepCombo)
@@ -373,7 +373,7 @@ public class GlassBallInfinity : MonoBehaviour
         this.TheCup.transform.eulerAngles = new Vector3(0.0f, 0.0f, UnityEngine.Random.Range(-21, 20));
         this.TheCup.transform.localScale = Vector3.zero;
         this.transform.localScale = Vector3.zero;
-        if ((double) this.TheCup.transform.position.x <= (double) this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
+        if (this.TheCup.transform.position.x <= this.TheCup.GetComponentInParent<FloorData>().nextCup.transform.position.x)
             this.TheCup.GetComponent<PlayerCup>().toRight = true;
         else
             this.TheCup.GetComponent<PlayerCup>().toRight = false;
@@ -426,7 +426,7 @@ public class GlassBallInfinity : MonoBehaviour
             LeanTween.scale(this.gameObject, Vector3.one, 0.0f).setEase(LeanTweenType.easeOutBack);
         }
         yield return new WaitForEndOfFrame();
-        ((Behaviour) this.GetComponent<CircleCollider2D>()).enabled = true;
+        this.GetComponent<CircleCollider2D>().enabled = true;
         // A run ended in flight leaves changing set; the new run starts with both flags clear.
         GameScene.GameOver = false;
         GameScene.changing = false;
@@ -440,96 +440,95 @@ public class GlassBallInfinity : MonoBehaviour
 
     private IEnumerator ShootAni()
     {
-        GlassBallInfinity glassBall = this;
-        glassBall.StartCoroutine("stuckBallExit");
+        this.StartCoroutine("stuckBallExit");
         GameScene.changing = true;
-        GlassBallInfinity.keepCombo = glassBall.TheCup.GetComponent<PlayerCup>().keepCombo;
-        yield return (object) new WaitForEndOfFrame();
-        foreach (GameObject cupCollidersCircle in glassBall.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersCircle)
+        GlassBallInfinity.keepCombo = this.TheCup.GetComponent<PlayerCup>().keepCombo;
+        yield return new WaitForEndOfFrame();
+        foreach (GameObject cupCollidersCircle in this.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersCircle)
             cupCollidersCircle.GetComponent<CircleCollider2D>().enabled = true;
-        foreach (GameObject cupCollidersBox in glassBall.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersBox)
+        foreach (GameObject cupCollidersBox in this.TheCup.GetComponent<PlayerCup>().Floor.GetComponent<Floor>().CupCollidersBox)
             cupCollidersBox.GetComponent<BoxCollider2D>().enabled = true;
-        glassBall.Hand.SetActive(true);
-        LeanTween.rotateZ(glassBall.Hand, 0.0f, Tuner.PunchTime).setEase(LeanTweenType.easeInSine);
-        yield return (object) new WaitForSeconds(Tuner.PunchTime);
+        this.Hand.SetActive(true);
+        LeanTween.rotateZ(this.Hand, 0.0f, Tuner.PunchTime).setEase(LeanTweenType.easeInSine);
+        yield return new WaitForSeconds(Tuner.PunchTime);
         Singleton<GameMgr>.Instance.Audios.PlaySfx(Singleton<GameMgr>.Instance.Audios.Punch);
-        glassBall.Hand.GetComponent<HandSmoke>().CreateSmoke();
-        if (!glassBall.TheCup.GetComponent<PlayerCup>().Stop)
+        this.Hand.GetComponent<HandSmoke>().CreateSmoke();
+        if (!this.TheCup.GetComponent<PlayerCup>().Stop)
         {
-            LeanTween.moveLocalY(glassBall.TheCup, glassBall.TheCup.transform.localPosition.y + 150f, 0.1f).setEase(LeanTweenType.easeOutSine);
-            LeanTween.rotateZ(glassBall.TheCup, (float) UnityEngine.Random.Range(-20, 21), 0.2f).setEase(LeanTweenType.easeInOutSine);
+            LeanTween.moveLocalY(this.TheCup, this.TheCup.transform.localPosition.y + 150f, 0.1f).setEase(LeanTweenType.easeOutSine);
+            LeanTween.rotateZ(this.TheCup, (float) UnityEngine.Random.Range(-20, 21), 0.2f).setEase(LeanTweenType.easeInOutSine);
         }
-        glassBall.inCup = false;
-        ((Behaviour) ((Component) glassBall).GetComponent<CircleCollider2D>()).enabled = true;
-        ((Component) glassBall).transform.SetParent(glassBall.TheCup.transform.parent.transform.parent);
-        ((Component) glassBall).transform.SetSiblingIndex(glassBall.TheCup.transform.parent.GetSiblingIndex() + 1);
-        ((Component) glassBall).GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
-        ((Collider2D) ((Component) glassBall).GetComponent<CircleCollider2D>()).isTrigger = true;
-        yield return (object) new WaitForEndOfFrame();
-        if (glassBall.TheCup.GetComponent<PlayerCup>().ifHigh)
+        this.inCup = false;
+        this.GetComponent<CircleCollider2D>().enabled = true;
+        this.transform.SetParent(this.TheCup.transform.parent.transform.parent);
+        this.transform.SetSiblingIndex(this.TheCup.transform.parent.GetSiblingIndex() + 1);
+        this.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
+        this.GetComponent<CircleCollider2D>().isTrigger = true;
+        yield return new WaitForEndOfFrame();
+        if (this.TheCup.GetComponent<PlayerCup>().ifHigh)
         {
-            if (glassBall.TheCup.GetComponent<PlayerCup>().ifTilt)
+            if (this.TheCup.GetComponent<PlayerCup>().ifTilt)
             {
-                if (glassBall.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
-                    ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.highBallForce * Tuner.tileAngle / 90f, Tuner.highBallForce, 0.0f);
+                if (this.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
+                    this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.highBallForce * Tuner.tileAngle / 90f, Tuner.highBallForce, 0.0f);
                 else
-                    ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.highBallForce * Tuner.tileAngle / 90f, Tuner.highBallForce, 0.0f);
+                    this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.highBallForce * Tuner.tileAngle / 90f, Tuner.highBallForce, 0.0f);
             }
             else
             {
-                ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.highBallForce, 0.0f);
+                this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.highBallForce, 0.0f);
             }
         }
-        else if (glassBall.TheCup.GetComponent<PlayerCup>().ifNarrow)
+        else if (this.TheCup.GetComponent<PlayerCup>().ifNarrow)
         {
-            if (glassBall.TheCup.GetComponent<PlayerCup>().ifTilt)
+            if (this.TheCup.GetComponent<PlayerCup>().ifTilt)
             {
-                if (glassBall.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
-                    ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.narrowBallForce, 0.0f);
+                if (this.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
+                    this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.narrowBallForce, 0.0f);
                 else
-                    ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.narrowBallForce, 0.0f);
+                    this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.narrowBallForce, 0.0f);
             }
             else
             {
-                ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.narrowBallForce, 0.0f);
+                this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.narrowBallForce, 0.0f);
             }
         }
-        else if (glassBall.TheCup.GetComponent<PlayerCup>().ifTilt)
+        else if (this.TheCup.GetComponent<PlayerCup>().ifTilt)
         {
-            if (glassBall.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
-                ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.basicBallForce, 0.0f);
+            if (this.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
+                this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.basicBallForce, 0.0f);
             else
-                ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.basicBallForce, 0.0f);
+                this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(Tuner.basicBallForce * Tuner.tileAngle / 90f, Tuner.basicBallForce, 0.0f);
         }
         else
         {
-            ((Component) glassBall).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.basicBallForce, 0.0f);
+            this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(0.0f, Tuner.basicBallForce, 0.0f);
         }
-        ((Component) glassBall).GetComponent<Rigidbody2D>().gravityScale = 12f;
-        yield return (object) new WaitForSeconds(0.1f);
-        if (!glassBall.TheCup.GetComponent<PlayerCup>().Stop)
-            LeanTween.moveLocalY(glassBall.TheCup, glassBall.TheCup.transform.localPosition.y - 150f, 0.6f).setEase(LeanTweenType.easeOutBounce);
-        yield return (object) new WaitForSeconds(0.1f);
-        if (!glassBall.TheCup.GetComponent<PlayerCup>().Stop)
+        this.GetComponent<Rigidbody2D>().gravityScale = 12f;
+        yield return new WaitForSeconds(0.1f);
+        if (!this.TheCup.GetComponent<PlayerCup>().Stop)
+            LeanTween.moveLocalY(this.TheCup, this.TheCup.transform.localPosition.y - 150f, 0.6f).setEase(LeanTweenType.easeOutBounce);
+        yield return new WaitForSeconds(0.1f);
+        if (!this.TheCup.GetComponent<PlayerCup>().Stop)
         {
-            if (glassBall.TheCup.GetComponent<PlayerCup>().ifTilt)
+            if (this.TheCup.GetComponent<PlayerCup>().ifTilt)
             {
-                if (glassBall.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
-                    LeanTween.rotateZ(glassBall.TheCup, Tuner.tileAngle, 0.2f).setEase(LeanTweenType.easeInOutSine);
+                if (this.TheCup.GetComponent<PlayerCup>().ifTiltLeft)
+                    LeanTween.rotateZ(this.TheCup, Tuner.tileAngle, 0.2f).setEase(LeanTweenType.easeInOutSine);
                 else
-                    LeanTween.rotateZ(glassBall.TheCup, -Tuner.tileAngle, 0.2f).setEase(LeanTweenType.easeInOutSine);
+                    LeanTween.rotateZ(this.TheCup, -Tuner.tileAngle, 0.2f).setEase(LeanTweenType.easeInOutSine);
             }
             else
             {
-                LeanTween.rotateZ(glassBall.TheCup, 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine);
+                LeanTween.rotateZ(this.TheCup, 0.0f, 0.2f).setEase(LeanTweenType.easeInOutSine);
             }
         }
-        LeanTween.moveX(glassBall.Hand, 20f, 0.3f).setEase(LeanTweenType.easeInExpo).setOnComplete((System.Action) (() =>
+        LeanTween.moveX(this.Hand, 20f, 0.3f).setEase(LeanTweenType.easeInExpo).setOnComplete(() =>
         {
-            glassBall.Hand.SetActive(false);
-            LeanTween.rotateZ(glassBall.Hand, -90f, 0.0f);
-            glassBall.Hand.transform.Translate(-10f, 0.0f, 0.0f);
-        }));
+            this.Hand.SetActive(false);
+            LeanTween.rotateZ(this.Hand, -90f, 0.0f);
+            this.Hand.transform.Translate(-10f, 0.0f, 0.0f);
+        });
     }
 
     /// <summary>
@@ -538,11 +537,11 @@ public class GlassBallInfinity : MonoBehaviour
     /// </summary>
     private IEnumerator stuckBallExit()
     {
-      yield return (object) new WaitForSeconds(3f);
-      if ((double) ((Component) this).transform.position.x < 0.0)
-        ((Component) this).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(15f, 15f, 0.0f);
+      yield return new WaitForSeconds(3f);
+      if (this.transform.position.x < 0.0)
+        this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(15f, 15f, 0.0f);
       else
-        ((Component) this).GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-15f, 15f, 0.0f);
+        this.GetComponent<Rigidbody2D>().velocity = (Vector2) new Vector3(-15f, 15f, 0.0f);
     }
 
     /// <summary>
@@ -561,12 +560,12 @@ public class GlassBallInfinity : MonoBehaviour
         this.transform.position = new Vector3(this.TheCup.transform.position.x, this.TheCup.transform.position.y + 0.7f, -1f);
       this.transform.SetParent(this.TheCup.transform);
       this.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
-      ((Behaviour) this.GetComponent<CircleCollider2D>()).enabled = false;
+      this.GetComponent<CircleCollider2D>().enabled = false;
     }
 
     private IEnumerator selfDistruct(GameObject star)
     {
-      yield return (object) new WaitForSeconds(0.5f);
-      UnityEngine.Object.Destroy((UnityEngine.Object) star);
+      yield return new WaitForSeconds(0.5f);
+      UnityEngine.Object.Destroy(star);
     }
 }
