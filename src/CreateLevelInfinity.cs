@@ -75,7 +75,7 @@ public class CreateLevelInfinity : MonoBehaviour
         {
             yield return new WaitForEndOfFrame();
         }
-        CurrentLevel = (GameObject)Instantiate(InfinityLevel, transform);
+        CurrentLevel = Instantiate(InfinityLevel, transform);
         // Spawns one screen width to the right; the 0.3 s tween below then slides it to x = 0.
         CurrentLevel.transform.localPosition = new Vector3(Tuner.screenAspect, 0f, 0f);
         LeanTween.moveLocalX(CurrentLevel, 0f, 0.3f).setEase(LeanTweenType.easeInOutSine);

@@ -17,7 +17,7 @@ public class EffectlineCreater : MonoBehaviour
     public void createEffect(GameObject targetButton, bool ifBoss)
     {
         transform.position = targetButton.transform.position;
-        GameObject singleRing = (GameObject)Instantiate(EffectLineRing, transform);
+        GameObject singleRing = Instantiate(EffectLineRing, transform);
         singleRing.transform.SetParent(targetButton.transform);
         // Index 99 puts the ring at or near the end of the sibling list so it draws on top.
         singleRing.transform.SetSiblingIndex(99);

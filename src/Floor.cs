@@ -34,7 +34,7 @@ public class Floor : MonoBehaviour
 
     public void CreateRedBar(GameObject glass)
     {
-        GameObject newRedBar = (GameObject)Instantiate(RedBar, transform);
+        GameObject newRedBar = Instantiate(RedBar, transform);
         newRedBar.transform.position = new Vector3(glass.transform.position.x, transform.position.y + 0.1f, transform.position.z);
         StartCoroutine(selfGrowAndDistruct(newRedBar));
     }
@@ -44,7 +44,7 @@ public class Floor : MonoBehaviour
     /// </summary>
     public void CreateRedBar2(float glassPlace)
     {
-        GameObject newRedBar = (GameObject)Instantiate(RedBar, new Vector3(glassPlace, transform.position.y, transform.position.z), transform.rotation, transform);
+        GameObject newRedBar = Instantiate(RedBar, new Vector3(glassPlace, transform.position.y, transform.position.z), transform.rotation, transform);
         StartCoroutine(selfGrowAndDistruct2(newRedBar));
     }
 

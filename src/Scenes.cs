@@ -60,7 +60,7 @@ public class Scenes : MonoBehaviour {
     /// nothing if no T exists.
     /// </summary>
     public void CloseScene<T>() where T : BaseScene {
-        BaseScene scene = FindObjectOfType<T>() as BaseScene;
+        BaseScene scene = FindObjectOfType<T>();
         if (scene != null) {
             scene.SetViewActive(false);
             Destroy(scene.gameObject);
@@ -68,14 +68,14 @@ public class Scenes : MonoBehaviour {
     }
 
     void DisableAllScenes () {
-        BaseScene[] scenes = FindObjectsOfType<BaseScene>() as BaseScene[];
+        BaseScene[] scenes = FindObjectsOfType<BaseScene>();
         for (int i = 0; i < scenes.Length; i++) {
             Destroy(scenes[i].gameObject);
         }
     }
 
     void DisableAllScenesExceptScene<T>() where T : BaseScene {
-        BaseScene[] scenes = FindObjectsOfType<BaseScene>() as BaseScene[];
+        BaseScene[] scenes = FindObjectsOfType<BaseScene>();
         for (int i = 0; i < scenes.Length; i++) {
             // Compares type names, so a scene whose class name matches T is kept even if it is a
             // different type.
@@ -89,7 +89,7 @@ public class Scenes : MonoBehaviour {
     /// reference if the prefab path does not exist.
     /// </summary>
     void ShowScene<T>() where T : BaseScene {
-        BaseScene scene = FindObjectOfType<T>() as BaseScene;
+        BaseScene scene = FindObjectOfType<T>();
         if (scene == null) {
             GameObject prefab = GameObject.Instantiate(Resources.Load("Prefabs/Scenes/" + typeof(T).Name), transform, false) as GameObject;
             prefab.name = typeof(T).Name;
@@ -115,7 +115,7 @@ public class Scenes : MonoBehaviour {
     /// </summary>
     IEnumerator WaitPopupAnidHideSnene<T>() where T : BaseScene {
         yield return new WaitForEndOfFrame();
-        BaseScene scene = FindObjectOfType<T>() as BaseScene;
+        BaseScene scene = FindObjectOfType<T>();
         if (scene == null) {
             GameObject prefab = GameObject.Instantiate(Resources.Load("Prefabs/Scenes/" + typeof(T).Name), transform, false) as GameObject;
             prefab.name = typeof(T).Name;
