@@ -64,7 +64,7 @@ public class CreateLevel : MonoBehaviour
     {
         // This is captured before UnlockLevel runs, so comparing it afterwards shows whether this
         // win unlocked a level that was not unlocked before.
-        var num = Datastore.GameDb.UnlockedLevel;
+        var previousUnlockedLevel = Datastore.GameDb.UnlockedLevel;
         Datastore.GameDb.GameLevel++;
 
         // GameLevel is a zero-based index into LevelList, so reaching Count means the last level
@@ -86,7 +86,7 @@ public class CreateLevel : MonoBehaviour
 
             // A replay of an already unlocked level leaves UnlockedLevel unchanged and skips the
             // unlock celebration.
-            if (num != Datastore.GameDb.UnlockedLevel)
+            if (previousUnlockedLevel != Datastore.GameDb.UnlockedLevel)
             {
                 StartCoroutine(NewUnlockChecker());
             }

@@ -5,7 +5,7 @@ using UnityEngine;
 public class EffectBar : MonoBehaviour
 {
 
-    private float aniSoeed = 0.1f;
+    private float aniDuration = 0.1f;
 
     /// <summary>
     /// Grows the bar over 0.1 s, flips it 180 degrees around its far end, shrinks it, then undoes
@@ -14,14 +14,14 @@ public class EffectBar : MonoBehaviour
     public IEnumerator EffectAni()
     {
         gameObject.SetActive(true);
-        LeanTween.scaleY(transform.gameObject, 1f, aniSoeed).setEase(LeanTweenType.easeOutSine);
-        yield return new WaitForSeconds(aniSoeed);
+        LeanTween.scaleY(transform.gameObject, 1f, aniDuration).setEase(LeanTweenType.easeOutSine);
+        yield return new WaitForSeconds(aniDuration);
         transform.Rotate(0f, 0f, 180f);
         // Divided by 100 because the rect height is in pixels at 100 per world unit, so a 50 px
         // bar moves 0.5 units.
         transform.Translate(0f, -transform.GetComponent<RectTransform>().sizeDelta.y / 100f, 0f);
-        LeanTween.scaleY(transform.gameObject, 0f, aniSoeed).setEase(LeanTweenType.easeInSine);
-        yield return new WaitForSeconds(aniSoeed);
+        LeanTween.scaleY(transform.gameObject, 0f, aniDuration).setEase(LeanTweenType.easeInSine);
+        yield return new WaitForSeconds(aniDuration);
         gameObject.SetActive(false);
         transform.Rotate(0f, 0f, 180f);
         transform.Translate(0f, -transform.GetComponent<RectTransform>().sizeDelta.y / 100f, 0f);
@@ -34,12 +34,12 @@ public class EffectBar : MonoBehaviour
     public IEnumerator EffectAniSlow()
     {
         gameObject.SetActive(true);
-        LeanTween.scaleY(transform.gameObject, 2, aniSoeed * 2).setEase(LeanTweenType.easeOutSine);
-        yield return new WaitForSeconds(aniSoeed * 2);
+        LeanTween.scaleY(transform.gameObject, 2, aniDuration * 2).setEase(LeanTweenType.easeOutSine);
+        yield return new WaitForSeconds(aniDuration * 2);
         transform.Rotate(0f, 0f, 180f);
         transform.Translate(0f, -transform.GetComponent<RectTransform>().sizeDelta.y / 50f, 0f);
-        LeanTween.scaleY(transform.gameObject, 0f, aniSoeed * 2).setEase(LeanTweenType.easeInSine);
-        yield return new WaitForSeconds(aniSoeed * 2);
+        LeanTween.scaleY(transform.gameObject, 0f, aniDuration * 2).setEase(LeanTweenType.easeInSine);
+        yield return new WaitForSeconds(aniDuration * 2);
         gameObject.SetActive(false);
         transform.Rotate(0f, 0f, 180f);
         transform.Translate(0f, -transform.GetComponent<RectTransform>().sizeDelta.y / 50f, 0f);

@@ -1261,9 +1261,9 @@ public class LevelMenu : MonoBehaviour
             ObjId++;
         }
         int CloudId = 0;
-        foreach (GameObject all in Map8_Cloud)
+        foreach (GameObject cloud in Map8_Cloud)
         {
-            all.transform.transform.localPosition = new Vector3(CloudLocalPositionX[CloudId], all.transform.transform.localPosition.y, 0);
+            cloud.transform.transform.localPosition = new Vector3(CloudLocalPositionX[CloudId], cloud.transform.transform.localPosition.y, 0);
             CloudId++;
         }
         LeanTween.cancel(Map8_Castal[1]);
@@ -1289,9 +1289,9 @@ public class LevelMenu : MonoBehaviour
         yield return new WaitForSeconds(GapTime / 2);
 
         CloudId = 0;
-        foreach (GameObject all in Map8_Cloud)
+        foreach (GameObject cloud in Map8_Cloud)
         {
-            LeanTween.scale(all, new Vector3(CloudLocalScale[CloudId], CloudLocalScale[CloudId], 1), elasticTime).setEase(LeanTweenType.easeOutElastic);
+            LeanTween.scale(cloud, new Vector3(CloudLocalScale[CloudId], CloudLocalScale[CloudId], 1), elasticTime).setEase(LeanTweenType.easeOutElastic);
             CloudId++;
         }
         LeanTween.scaleY(Map8_Ground[0], 1, elasticTime).setEase(LeanTweenType.easeOutElastic);
@@ -1481,10 +1481,10 @@ public class LevelMenu : MonoBehaviour
             ObjId++;
         }
         int CloudId = 0;
-        foreach (GameObject all in Map8_Cloud)
+        foreach (GameObject cloud in Map8_Cloud)
         {
-            all.transform.transform.localPosition = new Vector3(CloudLocalPositionX[CloudId], all.transform.transform.localPosition.y, 0);
-            all.transform.localScale = new Vector3(CloudLocalScale[CloudId], CloudLocalScale[CloudId], 1);
+            cloud.transform.transform.localPosition = new Vector3(CloudLocalPositionX[CloudId], cloud.transform.transform.localPosition.y, 0);
+            cloud.transform.localScale = new Vector3(CloudLocalScale[CloudId], CloudLocalScale[CloudId], 1);
             CloudId++;
         }
         yield return new WaitForSeconds(GapTime);

@@ -23,14 +23,14 @@ public class MapGroup : MonoBehaviour
             Buttons[i].transform.GetComponentInChildren<Text>().text = (1 + i + thisGroupNumber).ToString("00");
             // These are copied into locals so each click handler captures its own index and
             // button, not the shared loop variable.
-            int tmpNum = i + thisGroupNumber;
+            int levelIndex = i + thisGroupNumber;
 
-            GameObject tmpButton = Buttons[i];
+            GameObject levelButton = Buttons[i];
 
 
             Buttons[i].transform.GetComponent<Button>().onClick.AddListener(() =>
             {
-                CreateLevel.instance.EnterTheLevel(tmpNum, tmpButton);
+                CreateLevel.instance.EnterTheLevel(levelIndex, levelButton);
             });
         }
     }

@@ -201,21 +201,21 @@ public class NoBlurCanvus : MonoBehaviour
                     StartCoroutine("changeMapText");
                 }
 
-                int temp = TechMgr.Datastore.GameDb.targetMapID;
+                int mapID = TechMgr.Datastore.GameDb.targetMapID;
                 // Uses the map's slot-12 colour with alpha 0. The tint is preset invisibly and is
                 // only faded in later.
-                CreateLevel.instance.WhiteImage.GetComponent<Image>().color = new Color(Tuner.UIColors[temp][12].r, Tuner.UIColors[temp][12].g, Tuner.UIColors[temp][12].b, 0);
-                CreateLevel.instance.LevelBlock.GetComponent<Image>().color = new Color(Tuner.UIColors[temp][12].r, Tuner.UIColors[temp][12].g, Tuner.UIColors[temp][12].b, 0);
-                GameScene.instance.maps[temp].SetActive(true);
+                CreateLevel.instance.WhiteImage.GetComponent<Image>().color = new Color(Tuner.UIColors[mapID][12].r, Tuner.UIColors[mapID][12].g, Tuner.UIColors[mapID][12].b, 0);
+                CreateLevel.instance.LevelBlock.GetComponent<Image>().color = new Color(Tuner.UIColors[mapID][12].r, Tuner.UIColors[mapID][12].g, Tuner.UIColors[mapID][12].b, 0);
+                GameScene.instance.maps[mapID].SetActive(true);
                 LeftRightButtonCheck();
-                LevelMenu.instance.OpenMap(temp);
+                LevelMenu.instance.OpenMap(mapID);
                 // The map being left is closed with false when moving up and with true when moving
                 // down. CloseMap treats the direction differently.
-                LevelMenu.instance.CloseMap(temp - 1, false);
-                StartCoroutine(InAnimation(GameScene.instance.maps[temp]));
+                LevelMenu.instance.CloseMap(mapID - 1, false);
+                StartCoroutine(InAnimation(GameScene.instance.maps[mapID]));
                 // changeSpeed (0.3 s) matches the 0.3 s arrow tweens, so the map slide and the
                 // arrows finish together.
-                LeanTween.moveX(GameScene.instance.maps[temp], 0, changeSpeed).setEase(LeanTweenType.easeInOutSine);
+                LeanTween.moveX(GameScene.instance.maps[mapID], 0, changeSpeed).setEase(LeanTweenType.easeInOutSine);
             }
         }
     }
@@ -252,22 +252,22 @@ public class NoBlurCanvus : MonoBehaviour
                     StartCoroutine("changeMapText");
                 }
 
-                int temp = TechMgr.Datastore.GameDb.targetMapID;
-                CreateLevel.instance.WhiteImage.GetComponent<Image>().color = new Color(Tuner.UIColors[temp][12].r, Tuner.UIColors[temp][12].g, Tuner.UIColors[temp][12].b, 0);
-                CreateLevel.instance.LevelBlock.GetComponent<Image>().color = new Color(Tuner.UIColors[temp][12].r, Tuner.UIColors[temp][12].g, Tuner.UIColors[temp][12].b, 0);
-                GameScene.instance.maps[temp].SetActive(true);
+                int mapID = TechMgr.Datastore.GameDb.targetMapID;
+                CreateLevel.instance.WhiteImage.GetComponent<Image>().color = new Color(Tuner.UIColors[mapID][12].r, Tuner.UIColors[mapID][12].g, Tuner.UIColors[mapID][12].b, 0);
+                CreateLevel.instance.LevelBlock.GetComponent<Image>().color = new Color(Tuner.UIColors[mapID][12].r, Tuner.UIColors[mapID][12].g, Tuner.UIColors[mapID][12].b, 0);
+                GameScene.instance.maps[mapID].SetActive(true);
                 LeftRightButtonCheck();
-                LevelMenu.instance.OpenMap(temp);
-                LevelMenu.instance.CloseMap(temp + 1, true);
-                StartCoroutine(InAnimation(GameScene.instance.maps[temp]));
-                LeanTween.moveX(GameScene.instance.maps[temp], 0, changeSpeed).setEase(LeanTweenType.easeInOutSine);
+                LevelMenu.instance.OpenMap(mapID);
+                LevelMenu.instance.CloseMap(mapID + 1, true);
+                StartCoroutine(InAnimation(GameScene.instance.maps[mapID]));
+                LeanTween.moveX(GameScene.instance.maps[mapID], 0, changeSpeed).setEase(LeanTweenType.easeInOutSine);
             }
         }
     }
 
     /// <summary>
     /// Jumps straight from any locked map back to the last playable one. The original id is kept in
-    /// temp2 so that map can still be closed after targetMapID has been overwritten.
+    /// previousMapID so that map can still be closed after targetMapID has been overwritten.
     /// </summary>
     public void MapToUnlockMap()
     {
@@ -278,22 +278,22 @@ public class NoBlurCanvus : MonoBehaviour
         {
             if (!GameScene.changing)
             {
-                int temp2 = TechMgr.Datastore.GameDb.targetMapID;
+                int previousMapID = TechMgr.Datastore.GameDb.targetMapID;
                 TechMgr.Datastore.GameDb.targetMapID = Tuner.instance.thisButtonGroup(TechMgr.Datastore.GameDb.UnlockedLevel);
                 StopCoroutine("changeMapText");
                 StopCoroutine("LockMap");
                 StartCoroutine("unLockMap");
                 GameScene.instance.SceneStatus = GameScene.StayInScene.Map;
                 
-                int temp = TechMgr.Datastore.GameDb.targetMapID;
-                CreateLevel.instance.WhiteImage.GetComponent<Image>().color = new Color(Tuner.UIColors[temp][12].r, Tuner.UIColors[temp][12].g, Tuner.UIColors[temp][12].b, 0);
-                CreateLevel.instance.LevelBlock.GetComponent<Image>().color = new Color(Tuner.UIColors[temp][12].r, Tuner.UIColors[temp][12].g, Tuner.UIColors[temp][12].b, 0);
-                GameScene.instance.maps[temp].SetActive(true);
+                int mapID = TechMgr.Datastore.GameDb.targetMapID;
+                CreateLevel.instance.WhiteImage.GetComponent<Image>().color = new Color(Tuner.UIColors[mapID][12].r, Tuner.UIColors[mapID][12].g, Tuner.UIColors[mapID][12].b, 0);
+                CreateLevel.instance.LevelBlock.GetComponent<Image>().color = new Color(Tuner.UIColors[mapID][12].r, Tuner.UIColors[mapID][12].g, Tuner.UIColors[mapID][12].b, 0);
+                GameScene.instance.maps[mapID].SetActive(true);
                 LeftRightButtonCheck();
-                LevelMenu.instance.OpenMap(temp);
-                LevelMenu.instance.CloseMap(temp2, true);
-                StartCoroutine(InAnimation(GameScene.instance.maps[temp]));
-                LeanTween.moveX(GameScene.instance.maps[temp], 0, changeSpeed).setEase(LeanTweenType.easeInOutSine);
+                LevelMenu.instance.OpenMap(mapID);
+                LevelMenu.instance.CloseMap(previousMapID, true);
+                StartCoroutine(InAnimation(GameScene.instance.maps[mapID]));
+                LeanTween.moveX(GameScene.instance.maps[mapID], 0, changeSpeed).setEase(LeanTweenType.easeInOutSine);
             }
         }
     }
@@ -1261,7 +1261,7 @@ public class NoBlurCanvus : MonoBehaviour
     }
 
     /// <summary>
-    /// Requires targetMapID ≥ 1, since the previous map (tempId − 1) is closed and reset.
+    /// Requires targetMapID ≥ 1, since the previous map (mapID − 1) is closed and reset.
     /// MapUpAndUnlockNoShare has already incremented the id.
     /// </summary>
     public IEnumerator NoShareAndUnlockMap()
@@ -1313,20 +1313,20 @@ public class NoBlurCanvus : MonoBehaviour
         });
         yield return new WaitForSeconds(0.3f);
 
-        int tempId = TechMgr.Datastore.GameDb.targetMapID;
+        int mapID = TechMgr.Datastore.GameDb.targetMapID;
 
-        CreateLevel.instance.WhiteImage.GetComponent<Image>().color = new Color(Tuner.UIColors[tempId][12].r, Tuner.UIColors[tempId][12].g, Tuner.UIColors[tempId][12].b, 0);
-        CreateLevel.instance.LevelBlock.GetComponent<Image>().color = new Color(Tuner.UIColors[tempId][12].r, Tuner.UIColors[tempId][12].g, Tuner.UIColors[tempId][12].b, 0);
+        CreateLevel.instance.WhiteImage.GetComponent<Image>().color = new Color(Tuner.UIColors[mapID][12].r, Tuner.UIColors[mapID][12].g, Tuner.UIColors[mapID][12].b, 0);
+        CreateLevel.instance.LevelBlock.GetComponent<Image>().color = new Color(Tuner.UIColors[mapID][12].r, Tuner.UIColors[mapID][12].g, Tuner.UIColors[mapID][12].b, 0);
         LiqueurCollection.instance.collectionButtonRedDotCheck();
-        GameScene.instance.maps[tempId].SetActive(true);
+        GameScene.instance.maps[mapID].SetActive(true);
         LeftRightButtonCheck();
-        LevelMenu.instance.OpenMap(tempId);
-        LevelMenu.instance.CloseMap(tempId - 1, false);
-        StartCoroutine(InAnimation(GameScene.instance.maps[tempId]));
-        StartCoroutine(OutAnimation(GameScene.instance.maps[tempId - 1]));
+        LevelMenu.instance.OpenMap(mapID);
+        LevelMenu.instance.CloseMap(mapID - 1, false);
+        StartCoroutine(InAnimation(GameScene.instance.maps[mapID]));
+        StartCoroutine(OutAnimation(GameScene.instance.maps[mapID - 1]));
         // changing, inMap and SceneStatus are restored only when the slide ends, not when
         // InAnimation clears changing earlier.
-        LeanTween.moveX(GameScene.instance.maps[tempId], 0, changeSpeed).setEase(LeanTweenType.easeInOutSine).setOnComplete(() => {
+        LeanTween.moveX(GameScene.instance.maps[mapID], 0, changeSpeed).setEase(LeanTweenType.easeInOutSine).setOnComplete(() => {
             CreateLevel.instance.startButtonAni();
             GameScene.inMap = true;
             GameScene.instance.SceneStatus = GameScene.StayInScene.Map;
