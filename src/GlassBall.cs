@@ -28,11 +28,6 @@ public class GlassBall : MonoBehaviour
     public bool inCup;
     private bool fly;
 
-    public GlassBall()
-      : base()
-    {
-    }
-
     private void Start()
     {
       GameScene.isInLevelMode = true;
