@@ -20,8 +20,6 @@ public class OptionBoard : MonoBehaviour
     public GameObject RateUsButton;
     public GameObject CreditsPanel;
 
-	static Action nu;
-
     void Start()
     {
         instance = this;
